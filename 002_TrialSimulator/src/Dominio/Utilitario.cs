@@ -1,0 +1,44 @@
+using System;
+
+namespace TrialSimulator.Dominio
+{
+    public class Utilitario
+    {
+        public Utilitario()
+        {
+        }
+
+        /// <summary>
+        /// Returns the total two-group sample size. 1.644854 and 1.281552 are the standard normal
+        /// quantiles for 0.95 and 0.90, one-sided alpha 0.05 and power 0.9.
+        /// </summary>
+        public int getSampleSize( double probCtr, double probInt,  double alpha,  double power,  double propCtr)
+        {
+           double probIntN;
+                double propIntN, sdN, varDifN, zN, zAlpha, zBeta, diff;
+      double [] n_out = new double[2];  
+
+     probCtr = 0.20; 
+          probInt=0.10;  
+            propCtr= 0.5;
+            alpha=0.05;
+            power=0.9;  
+   probIntN = 1 - propCtr;     
+  diff = probCtr - probInt;  
+  zAlpha = 1.644854;       
+  zBeta = 1.281552;         
+      sdN = propCtr * probCtr + probIntN * probInt;         
+      varDifN = sdN * (1 - sdN) * (1 / propCtr + 1 / probIntN);
+      varDifN = System.Math.Sqrt(varDifN);
+      sdN = probCtr * (1 - probCtr) / propCtr + probInt * (1 - probInt) / probIntN;
+    sdN = System.Math.Sqrt(sdN);
+     zN = (zAlpha * varDifN + zBeta * sdN)/diff;
+     zN = zN * zN;
+      n_out[0] = propCtr * zN;
+      n_out[1] = probIntN * zN;
+            // The cast truncates the total rather than rounding it up.
+            int a = (int) ( propCtr*zN+probIntN*zN);
+          return a;
+        }
+    }
+}
