@@ -765,6 +765,10 @@ namespace TrialSimulator.Dominio
             dbPValCountPerc=Math.Round((dbPValCount/dv.Count * 100),2);
             return dbPValCountPerc;
         }
+        // ESQUELETO: a completar
+        public void calcularValoresPorTrialTaylor(int sim) { }
+        public void guardarResultadosFinalesTaylor() { }
+        public void guardarResultadosFinales() { }
         private class Win32
         {
             [DllImport("FISHER32.dll", CharSet = CharSet.Auto)]

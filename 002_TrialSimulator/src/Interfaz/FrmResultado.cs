@@ -25,6 +25,7 @@ namespace TrialSimulator.Interfaz
 
 		private System.Windows.Forms.Label lbl_failTrials;
 		private int simExistosas;
+		private string tipoModelo;
 		private System.Windows.Forms.PictureBox pic_atras;
 		private System.Windows.Forms.LinkLabel lnk_atras;
 		private System.Windows.Forms.ComboBox cmb_graficos;
@@ -224,6 +225,8 @@ namespace TrialSimulator.Interfaz
 			set
 			{
 				datosFinales=value;
+				// Back vuelve al formulario del modelo que corrio estos resultados
+				tipoModelo=sim.obtenerEstudioActual().Modelo.TipoModelo;
 				// Datos1, Datos2 and Datos3 must all exist; a missing Datos1 throws here, since
 				// Rows is read on a null table.
 				rr=datosFinales.Tables["Datos1"];
@@ -242,13 +245,24 @@ namespace TrialSimulator.Interfaz
 		{
 		}
 
+		// ESQUELETO: a completar
+		public void generarArchivosParaGraficos() { }
+
 		/// <summary>
 		/// Assumes the form is an MDI child of FrmPrincipal; otherwise the cast fails.
 		/// </summary>
 		private void back()
 		{
-			(((FrmPrincipal)MdiParent).FormEBModelo).BringToFront();
-			((FrmPrincipal)MdiParent).FormTitulo.Titulo="Prognostic Factors (beta 1)"; 
+			if (tipoModelo == "Taylor")
+			{
+				((FrmPrincipal)MdiParent).FormWTModelo.BringToFront();
+				((FrmPrincipal)MdiParent).FormTitulo.Titulo="Risk Subgroups";
+			}
+			else
+			{
+				(((FrmPrincipal)MdiParent).FormEBModelo).BringToFront();
+				((FrmPrincipal)MdiParent).FormTitulo.Titulo="Prognostic Factors (beta 1)"; 
+			}
 		}
 		#endregion
 
