@@ -248,6 +248,64 @@ namespace TrialSimulator.Dominio
             }
         }
         /// <summary>
+        /// Outcomes are fractions: events over patients not lost, and EventosLimpios over all
+        /// patients for the Limpios values. RR is New over Old; RRR and the absolute difference
+        /// are in percent. A ratio over zero stays 0. A failed trial is only counted, since every
+        /// Taylor trial is stored.
+        /// </summary>
+        public void calcularValoresPorTrialTaylor(int sim)
+        {
+            ColeccionGrupoTratamientoTaylor trial = (ColeccionGrupoTratamientoTaylor)trials[sim];
+            if (existeFallaEnTrialTaylor(sim))
+                cantTrialFallidos++;
+            foreach (ColeccionVariablesAnailisis grupo in trial)
+            {
+                foreach (EventoPorVariable sub in grupo)
+                {
+                    sub.Outcome = sub.Pacientes > sub.PacientesPerdidos ? (double)sub.Eventos / (sub.Pacientes - sub.PacientesPerdidos) : 0;
+                    sub.OutcomeLimpios = sub.Pacientes > 0 ? (double)sub.EventosLimpios / sub.Pacientes : 0;
+                }
+                EventoPorVariable old = (EventoPorVariable)grupo[0];
+                EventoPorVariable nuevo = (EventoPorVariable)grupo[1];
+                if (old.Outcome > 0)
+                {
+                    grupo.RR = nuevo.Outcome / old.Outcome;
+                    grupo.RRR = (1 - grupo.RR) * 100;
+                }
+                if (old.OutcomeLimpios > 0)
+                {
+                    grupo.RRLimpios = nuevo.OutcomeLimpios / old.OutcomeLimpios;
+                    grupo.RRRLimpios = (1 - grupo.RRLimpios) * 100;
+                }
+                grupo.ADif = (old.Outcome - nuevo.Outcome) * 100;
+                grupo.Nb_ADif = (old.OutcomeLimpios - nuevo.OutcomeLimpios) * 100;
+                trial.EventosGlobalOld += old.Eventos;
+                trial.EventosGlobalNew += nuevo.Eventos;
+                trial.PacientesGlobalOld += old.Pacientes;
+                trial.PacientesGlobalNew += nuevo.Pacientes;
+                trial.PacientesPerdidosGlobalOld += old.PacientesPerdidos;
+                trial.PacientesPerdidosGlobalNew += nuevo.PacientesPerdidos;
+                trial.EventosGlobalOldLimpios += old.EventosLimpios;
+                trial.EventosGlobalNewLimpios += nuevo.EventosLimpios;
+            }
+            double outOld = trial.PacientesGlobalOld > trial.PacientesPerdidosGlobalOld ? trial.EventosGlobalOld / (trial.PacientesGlobalOld - trial.PacientesPerdidosGlobalOld) : 0;
+            double outNew = trial.PacientesGlobalNew > trial.PacientesPerdidosGlobalNew ? trial.EventosGlobalNew / (trial.PacientesGlobalNew - trial.PacientesPerdidosGlobalNew) : 0;
+            double outOldLimpio = trial.PacientesGlobalOld > 0 ? trial.EventosGlobalOldLimpios / trial.PacientesGlobalOld : 0;
+            double outNewLimpio = trial.PacientesGlobalNew > 0 ? trial.EventosGlobalNewLimpios / trial.PacientesGlobalNew : 0;
+            if (outOld > 0)
+            {
+                trial.RRGlobal = outNew / outOld;
+                trial.RRRGlobal = (1 - trial.RRGlobal) * 100;
+            }
+            if (outOldLimpio > 0)
+            {
+                trial.RRGlobalLimpios = outNewLimpio / outOldLimpio;
+                trial.RRRGlobalLimpios = (1 - trial.RRGlobalLimpios) * 100;
+            }
+            trial.ADifGlobal = (outOld - outNew) * 100;
+            trial.ADifGlobalLimpios = (outOldLimpio - outNewLimpio) * 100;
+        }
+        /// <summary>
         /// Returns true when the trial must be discarded, meaning some group has Eventos &lt;= 0.
         /// </summary>
         public bool existeFallaEnTrial(int sim)
@@ -395,6 +453,151 @@ namespace TrialSimulator.Dominio
             // Every Taylor trial is stored, failed or not. Unlike the Logistico path, there is no
             // existeFallaEnTrialTaylor check here.
             resultado.Tables["Datos1"].Rows.Add(row);
+        }
+
+        /// <summary>
+        /// Summarises the trials stored in Datos1; failed trials are not among them. Shares and
+        /// outcomes are mean percentages, N the mean patients per trial.
+        /// </summary>
+        public void guardarResultadosFinales()
+        {
+            ArrayList guardados = new ArrayList();
+            foreach (DataRow r in resultado.Tables["Datos1"].Rows)
+                guardados.Add(trials[int.Parse(r["Sim"].ToString())]);
+            double[] rr = new double[guardados.Count];
+            double[] rrr = new double[guardados.Count];
+            for (int k = 0; k < cantVariables; k++)
+                for (int h = 0; h < ((VariableDiscreta)estudio.Modelo.Variables[k]).Valores.Count; h++)
+                {
+                    DataRow row2 = resultado.Tables["Datos2"].NewRow();
+                    row2["NombreValor"] = ((ValorDiscreto)((VariableDiscreta)estudio.Modelo.Variables[k]).Valores[h]).Etiqueta;
+                    for (int j = 0; j < cantGrupos; j++)
+                    {
+                        double porc = 0;
+                        foreach (ArrayList trial in guardados)
+                            porc += (double)((EventoPorVariable)((ArrayList)((ColeccionVariablesAnailisis)trial[j])[k])[h]).Pacientes / ((ColeccionVariablesAnailisis)trial[j]).Pacientes * 100;
+                        row2["% " + ((GrupoTratamiento)estudio.Grupos[j]).Nombre] = Math.Round(porc / guardados.Count, 2);
+                    }
+                    resultado.Tables["Datos2"].Rows.Add(row2);
+                }
+            DataRow row3 = resultado.Tables["Datos3"].NewRow();
+            row3["Nombre"] = estudio.ResultadoPrimario;
+            for (int j = 0; j < cantGrupos; j++)
+            {
+                double porc = 0, pac = 0;
+                for (int s = 0; s < guardados.Count; s++)
+                {
+                    ColeccionVariablesAnailisis grupo = (ColeccionVariablesAnailisis)((ArrayList)guardados[s])[j];
+                    porc += (double)grupo.Eventos / (grupo.Pacientes - grupo.PacientesPerdidos) * 100;
+                    pac += grupo.Pacientes;
+                    if (!((GrupoTratamiento)estudio.Grupos[j]).EsControl)
+                    {
+                        rr[s] = grupo.RR;
+                        rrr[s] = grupo.RRR;
+                    }
+                }
+                row3["% " + ((GrupoTratamiento)estudio.Grupos[j]).Nombre] = Math.Round(porc / guardados.Count, 2);
+                row3["N " + ((GrupoTratamiento)estudio.Grupos[j]).Nombre] = Math.Round(pac / guardados.Count, 2);
+            }
+            guardarIntervalo(row3, "", "RR", rr);
+            guardarIntervalo(row3, "", "RRR", rrr);
+            resultado.Tables["Datos3"].Rows.Add(row3);
+        }
+        /// <summary>
+        /// Summarises every stored trial: Datos2 holds each group's mean share of each arm's
+        /// patients, Datos3 each group's outcomes, N and RR/RRR, Datos5 the same for all groups
+        /// together. Shares and outcomes are in percent. PValueFisher holds the percentage of
+        /// trials with p under 0.05.
+        /// </summary>
+        public void guardarResultadosFinalesTaylor()
+        {
+            int cantSim = trials.Count;
+            double[] rr = new double[cantSim], rrr = new double[cantSim], rrLimpio = new double[cantSim], rrrLimpio = new double[cantSim];
+            String[] brazo = { "Old", "New" };
+            for (int i = 0; i < cantGrupos; i++)
+            {
+                DataRow row2 = resultado.Tables["Datos2"].NewRow();
+                DataRow row3 = resultado.Tables["Datos3"].NewRow();
+                row2["NombreValor"] = row3["Group"] = ((GrupoTratamientoTaylor)estudio.Modelo.Grupos[i]).Nombre;
+                double[] parte = new double[2], outcome = new double[2], pac = new double[2];
+                for (int s = 0; s < cantSim; s++)
+                {
+                    ColeccionGrupoTratamientoTaylor trial = (ColeccionGrupoTratamientoTaylor)trials[s];
+                    ColeccionVariablesAnailisis grupo = (ColeccionVariablesAnailisis)trial[i];
+                    for (int j = 0; j < cantSubgruposTrat; j++)
+                    {
+                        parte[j] += ((EventoPorVariable)grupo[j]).Pacientes / (j == 0 ? trial.PacientesGlobalOld : trial.PacientesGlobalNew);
+                        outcome[j] += ((EventoPorVariable)grupo[j]).Outcome;
+                        pac[j] += ((EventoPorVariable)grupo[j]).Pacientes;
+                    }
+                    rr[s] = grupo.RR;
+                    rrr[s] = grupo.RRR;
+                    rrLimpio[s] = grupo.RRLimpios;
+                    rrrLimpio[s] = grupo.RRRLimpios;
+                }
+                for (int j = 0; j < cantSubgruposTrat; j++)
+                {
+                    row2[brazo[j]] = Math.Round(parte[j] / cantSim * 100, 2);
+                    row3["% " + brazo[j]] = Math.Round(outcome[j] / cantSim * 100, 2);
+                    row3["N " + brazo[j]] = Math.Round(pac[j] / cantSim, 2);
+                }
+                guardarIntervalo(row3, "", "RR", rr);
+                guardarIntervalo(row3, "", "RRR", rrr);
+                guardarIntervalo(row3, "Nb_", "RR", rrLimpio);
+                guardarIntervalo(row3, "Nb_", "RRR", rrrLimpio);
+                resultado.Tables["Datos2"].Rows.Add(row2);
+                resultado.Tables["Datos3"].Rows.Add(row3);
+            }
+            DataRow row5 = resultado.Tables["Datos5"].NewRow();
+            row5["nombre"] = "Total";
+            double outOld = 0, outNew = 0, pacOld = 0, pacNew = 0;
+            for (int s = 0; s < cantSim; s++)
+            {
+                ColeccionGrupoTratamientoTaylor trial = (ColeccionGrupoTratamientoTaylor)trials[s];
+                outOld += trial.PacientesGlobalOld > trial.PacientesPerdidosGlobalOld ? trial.EventosGlobalOld / (trial.PacientesGlobalOld - trial.PacientesPerdidosGlobalOld) : 0;
+                outNew += trial.PacientesGlobalNew > trial.PacientesPerdidosGlobalNew ? trial.EventosGlobalNew / (trial.PacientesGlobalNew - trial.PacientesPerdidosGlobalNew) : 0;
+                pacOld += trial.PacientesGlobalOld;
+                pacNew += trial.PacientesGlobalNew;
+                rr[s] = trial.RRGlobal;
+                rrr[s] = trial.RRRGlobal;
+                rrLimpio[s] = trial.RRGlobalLimpios;
+                rrrLimpio[s] = trial.RRRGlobalLimpios;
+            }
+            row5["% Old"] = Math.Round(outOld / cantSim * 100, 2);
+            row5["% New"] = Math.Round(outNew / cantSim * 100, 2);
+            row5["N Old"] = Math.Round(pacOld / cantSim, 2);
+            row5["N New"] = Math.Round(pacNew / cantSim, 2);
+            guardarIntervalo(row5, "", "RR", rr);
+            guardarIntervalo(row5, "", "RRR", rrr);
+            guardarIntervalo(row5, "Nb_", "RR", rrLimpio);
+            guardarIntervalo(row5, "Nb_", "RRR", rrrLimpio);
+            resultado.Tables["Datos5"].Rows.Add(row5);
+            resultado.Tables["PValueFisher"].Rows.Add(calcularPorcPvalue(0.05));
+        }
+        /// <summary>
+        /// Writes "mean (low - high)" of the values into prefijo + nombre, where low and high are
+        /// the 2.5 and 97.5 percentiles (nearest rank), and the three parts into the alone, low
+        /// and high columns where the table has them. The values are sorted in place. With no
+        /// values the row is left as it is.
+        /// </summary>
+        private void guardarIntervalo(DataRow row, String prefijo, String nombre, double[] valores)
+        {
+            if (valores.Length == 0)
+                return;
+            Array.Sort(valores);
+            double media = 0;
+            foreach (double v in valores)
+                media += v;
+            media = Math.Round(media / valores.Length, 2);
+            double low = Math.Round(valores[(int)Math.Ceiling(valores.Length * 0.025) - 1], 2);
+            double high = Math.Round(valores[(int)Math.Ceiling(valores.Length * 0.975) - 1], 2);
+            row[prefijo + nombre] = media + " (" + low + " - " + high + ")";
+            if (row.Table.Columns.Contains(prefijo + "alone" + nombre))
+            {
+                row[prefijo + "alone" + nombre] = media;
+                row[prefijo + "low" + nombre] = low;
+                row[prefijo + "high" + nombre] = high;
+            }
         }
         
         private void crearTablaResultado()
@@ -765,10 +968,6 @@ namespace TrialSimulator.Dominio
             dbPValCountPerc=Math.Round((dbPValCount/dv.Count * 100),2);
             return dbPValCountPerc;
         }
-        // ESQUELETO: a completar
-        public void calcularValoresPorTrialTaylor(int sim) { }
-        public void guardarResultadosFinalesTaylor() { }
-        public void guardarResultadosFinales() { }
         private class Win32
         {
             [DllImport("FISHER32.dll", CharSet = CharSet.Auto)]

@@ -69,11 +69,11 @@ namespace TrialSimulator.Dominio
             fecha = new DateTime(ident).Month + "/" + new DateTime(ident).Day + "/" + new DateTime(ident).Year;
         }
 		/// <summary>
-		/// Always returns 0. The calibrated value is in P0.
+		/// Returns the calibrated value, the same as P0.
 		/// </summary>
 		public double getP0()
 		{
-			return 0.0;
+			return p0;
 		}
 
 		public Modelo Modelo

@@ -58,10 +58,14 @@ namespace TrialSimulator.Dominio
         /// <param name="pac">indic. No. de Pac que esta randomizando</param>
         public void randomizarPaciente(int pac)
         {
-            // Each call appends to the shared variables' ValoresAsignados lists, so they grow
-            // across patients.
+            // Each call appends to the shared variables' ValoresAsignados lists. The first patient
+            // of a trial empties them, so index pac holds this trial's patient pac.
             foreach (VariableDiscreta var in variables)
+            {
+                if (pac == 0)
+                    var.ValoresAsignados.Clear();
                 var.ValoresAsignados.Add( rand.randomizarValorDiscreto(var.Valores));
+            }
         }
 
         /// <summary>

@@ -9,8 +9,9 @@ namespace TrialSimulator.Dominio
         }
 
         /// <summary>
-        /// Returns the total two-group sample size. 1.644854 and 1.281552 are the standard normal
-        /// quantiles for 0.95 and 0.90, one-sided alpha 0.05 and power 0.9.
+        /// Returns the total two-group sample size. alpha and power are not read: zAlpha 1.644854
+        /// and zBeta 1.281552 are the standard normal quantiles for 0.95 and 0.90, fixed at
+        /// one-sided alpha 0.05 and power 0.9.
         /// </summary>
         public int getSampleSize( double probCtr, double probInt,  double alpha,  double power,  double propCtr)
         {
@@ -18,11 +19,6 @@ namespace TrialSimulator.Dominio
                 double propIntN, sdN, varDifN, zN, zAlpha, zBeta, diff;
       double [] n_out = new double[2];  
 
-     probCtr = 0.20; 
-          probInt=0.10;  
-            propCtr= 0.5;
-            alpha=0.05;
-            power=0.9;  
    probIntN = 1 - propCtr;     
   diff = probCtr - probInt;  
   zAlpha = 1.644854;       

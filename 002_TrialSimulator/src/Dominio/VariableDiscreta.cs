@@ -13,7 +13,10 @@ namespace TrialSimulator.Dominio
         public VariableDiscreta(string nombre, String tip, ArrayList valores):
             base(nombre)
         {
-}
+            this.valores = valores;
+            tipo = tip;
+            valoresAsignados = new ArrayList();
+        }
 
 
     /// <summary>

@@ -177,7 +177,7 @@ namespace TrialSimulator.Interfaz
 			this.Dg_Trials.ReadOnly = true;
 			this.Dg_Trials.Size = new System.Drawing.Size(568, 160);
 			this.Dg_Trials.TabIndex = 1;
-			this.Dg_Trials.CursorChanged += new System.EventHandler(this.Dg_Trials_CursorChanged);
+			this.Dg_Trials.CurrentCellChanged += new System.EventHandler(this.Dg_Trials_CursorChanged);
 			// 
 			// saveFileDialog
 			// 
@@ -223,6 +223,7 @@ namespace TrialSimulator.Interfaz
 			this.Text = "FrmLoad";
 			this.Load += new System.EventHandler(this.FrmLoad_Load);
 			this.Enter += new System.EventHandler(this.FrmLoad_Enter);
+			this.Activated += new System.EventHandler(this.FrmLoad_Enter);
 			this.groupBox1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.Dg_Trials)).EndInit();
 			this.ResumeLayout(false);
@@ -238,13 +239,15 @@ namespace TrialSimulator.Interfaz
 		private void FrmLoad_Enter(object sender, System.EventArgs e)
 		{
 			// Runs on Enter rather than Load so the list is reread each time the form is
-			// activated, picking up trials saved elsewhere.
+			// activated, picking up trials saved elsewhere. Mono raises no Enter on an MDI child,
+			// so Activated runs it too.
 			refrescarDatos();
 		}
 
 		/// <summary>
 		/// Rebinds the grid from the database and disables Load, Delete and the forward arrow when
-		/// there are no trials, since those handlers index the current row without checking.
+		/// there are no trials, since those handlers index the current row without checking. The
+		/// grid is disabled too: Mono's DataGrid throws when an empty grid takes the focus.
 		/// </summary>
 		private void refrescarDatos()
 		{
@@ -254,6 +257,7 @@ namespace TrialSimulator.Interfaz
 			Lnk_Delete.Enabled = hasRows;
 			Lnk_Load.Enabled = hasRows;
 			Pic_Adelante.Enabled = hasRows;
+			Dg_Trials.Enabled = hasRows;
 
 		}
 

@@ -120,7 +120,7 @@ namespace TrialSimulator.Interfaz
 		private void mostrar(Form pantalla, string titulo, BotonEstiloWeb boton)
 		{
 			FrmPrincipal principal = (FrmPrincipal)MdiParent;
-			principal.traerAlFrente(pantalla);
+			pantalla.BringToFront();
 			principal.FormTitulo.Titulo = titulo;
 			Btn_newTrial.Activo = (boton == Btn_newTrial);
 			Btn_load.Activo = (boton == Btn_load);

@@ -37,12 +37,19 @@ namespace TrialSimulator.Interfaz
 			formAboutUs = new FrmAboutUs();
 			formBlanco = new FrmBlanco();
 			mostrarHijo(formCabezal, new Point(0, 0));
-			mostrarHijo(formTitulo, formTitulo.Location);
 			mostrarHijo(formMenu, formMenu.Location);
+			mostrarHijo(formTitulo, formTitulo.Location);
+			// FrmBlanco tapa todo el lugar de las pantallas de contenido mientras no se elige ninguna
+			formBlanco.ClientSize = new Size(704, 440);
 			// Las pantallas de contenido van todas en el lugar que les da su diseñador
 			Form[] contenidos = { formWTModelo, formLoad, formResultadoWT, formEBModelo, formResultadoEB, formAboutUs, formBlanco };
 			foreach (Form contenido in contenidos)
 				mostrarHijo(contenido, new Point(88, 208));
+			// Mono trae un hijo al frente sin activarlo (ni Activated ni Enter); se lo activa aqui,
+			// en un solo lugar, para que FrmLoad y FrmResultado refresquen lo que muestran
+			foreach (Control control in Controls)
+				if (control is MdiClient)
+					control.Layout += new LayoutEventHandler(activarHijoDelFrente);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -63,8 +70,8 @@ namespace TrialSimulator.Interfaz
 			// 
 			// FrmPrincipal
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(796, 652);
+			this.AutoScale = false;
+			this.ClientSize = new System.Drawing.Size(800, 656);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.IsMdiContainer = true;
 			this.MaximizeBox = false;
@@ -76,18 +83,18 @@ namespace TrialSimulator.Interfaz
 
 		private void mostrarHijo(Form hijo, Point lugar)
 		{
+			// Los hijos se ubican por los pixeles de sus diseñadores: sin escalarlos por la fuente
+			hijo.AutoScale = false;
 			hijo.MdiParent = this;
 			hijo.StartPosition = FormStartPosition.Manual;
 			hijo.Location = lugar;
 			hijo.Show();
 		}
 
-		/// <summary>
-		/// Trae una pantalla de contenido al frente
-		/// </summary>
-		public void traerAlFrente(Form pantalla)
+		private void activarHijoDelFrente(object sender, LayoutEventArgs e)
 		{
-			pantalla.BringToFront();
+			if (ActiveMdiChild != null)
+				ActiveMdiChild.Activate();
 		}
 
 		public FrmTitulo FormTitulo

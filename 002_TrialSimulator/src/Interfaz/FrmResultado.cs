@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using TrialSimulator.Dominio;
 using System.Data;
 using System.Runtime.InteropServices;
+using System.IO;
+using System.Linq;
 
 namespace TrialSimulator.Interfaz
 {
@@ -32,6 +34,7 @@ namespace TrialSimulator.Interfaz
 		private System.Drawing.Bitmap bp;
 		private System.Windows.Forms.LinkLabel linkLabel2;
 		private System.Random aleat;
+		private static readonly string[] archivosGraficos={"RR.txt","RRR.txt","Fisher1.txt","Fisher2.txt"};
 	private System.ComponentModel.Container components = null;
 
 		public FrmResultado()
@@ -111,6 +114,7 @@ namespace TrialSimulator.Interfaz
 			this.dataGrid2.RowHeadersVisible = false;
 			this.dataGrid2.Size = new System.Drawing.Size(448, 112);
 			this.dataGrid2.TabIndex = 3;
+			this.dataGrid2.TabStop = false;
 			// 
 			// dataGrid3
 			// 
@@ -125,6 +129,7 @@ namespace TrialSimulator.Interfaz
 			this.dataGrid3.RowHeadersVisible = false;
 			this.dataGrid3.Size = new System.Drawing.Size(656, 88);
 			this.dataGrid3.TabIndex = 5;
+			this.dataGrid3.TabStop = false;
 			// 
 			// linkLabel1
 			// 
@@ -212,6 +217,7 @@ namespace TrialSimulator.Interfaz
 			this.Name = "FrmResultado";
 			this.Text = "Simulation Result";
 			this.Enter += new System.EventHandler(this.FrmResultado_Enter);
+			this.Activated += new System.EventHandler(this.FrmResultado_Enter);
 			((System.ComponentModel.ISupportInitialize)(this.dataGrid2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataGrid3)).EndInit();
 			this.ResumeLayout(false);
@@ -243,10 +249,111 @@ namespace TrialSimulator.Interfaz
 		#region Metodos
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
+			int graf=cmb_graficos.SelectedIndex;
+			if (graf<0)
+				return;
+			// La lista va de a pares, RR y RRR: Hist, Dot Plot, Fisher 1 y Fisher 2
+			string archivo=Path.GetTempPath()+archivosGraficos[graf%2];
+			double[] valores=leerArchivoParaGrafico(archivo);
+			double min=valores.Min(),max=valores.Max();
+			if (max==min)
+				max=min+1;
+			bp=new Bitmap(632,472);
+			Graphics g=Graphics.FromImage(bp);
+			g.Clear(Color.White);
+			if (graf<2)
+			{
+				int[] frec=new int[20];
+				foreach (double v in valores)
+					frec[Math.Min(19,(int)((v-min)/(max-min)*20))]++;
+				dibujarEjes(g,cmb_graficos.Text,min.ToString("0.###"),max.ToString("0.###"),"0",frec.Max().ToString());
+				for (int i=0;i<20;i++)
+				{
+					int alto=frec[i]*390/frec.Max();
+					g.FillRectangle(Brushes.SteelBlue,60+i*552/20,430-alto,552/20-1,alto);
+				}
+			}
+			else
+			{
+				// Dot Plot: el valor en el eje vertical, corrido al azar en el horizontal.
+				// Fisher: el valor en el horizontal y su p-value en el vertical.
+				double[] pValues=graf<4 ? null : leerArchivoParaGrafico(Path.GetTempPath()+archivosGraficos[graf<6 ? 2 : 3]);
+				if (aleat==null)
+					aleat=new Random();
+				if (pValues==null)
+					dibujarEjes(g,cmb_graficos.Text,"","",min.ToString("0.###"),max.ToString("0.###"));
+				else
+					dibujarEjes(g,cmb_graficos.Text,min.ToString("0.###"),max.ToString("0.###"),"0","1");
+				for (int i=0;i<valores.Length;i++)
+				{
+					double x=pValues==null ? 0.25+aleat.NextDouble()/2 : (valores[i]-min)/(max-min);
+					double y=pValues==null ? (valores[i]-min)/(max-min) : pValues[i];
+					g.FillEllipse(Brushes.SteelBlue,(float)(60+x*552)-2,(float)(430-y*390)-2,4,4);
+				}
+			}
+			g.Dispose();
+			new FrmGrafico(archivo,bp,cmb_graficos.Text).ShowDialog();
 		}
 
-		// ESQUELETO: a completar
-		public void generarArchivosParaGraficos() { }
+		/// <summary>
+		/// Area del grafico: de (60,40) a (612,430) en el bitmap de 632x472.
+		/// </summary>
+		private void dibujarEjes(Graphics g,string titulo,string xMin,string xMax,string yMin,string yMax)
+		{
+			Font letra=new Font("Arial",9);
+			g.DrawString(titulo,new Font("Arial",12,FontStyle.Bold),Brushes.Black,260,10);
+			g.DrawLine(Pens.Black,60,430,612,430);
+			g.DrawLine(Pens.Black,60,40,60,430);
+			g.DrawString(xMin,letra,Brushes.Black,55,435);
+			g.DrawString(xMax,letra,Brushes.Black,585,435);
+			g.DrawString(yMin,letra,Brushes.Black,5,422);
+			g.DrawString(yMax,letra,Brushes.Black,5,35);
+		}
+
+		private double[] leerArchivoParaGrafico(string archivo)
+		{
+			string[] lineas=File.ReadAllLines(archivo);
+			double[] valores=new double[lineas.Length];
+			for (int i=0;i<lineas.Length;i++)
+				valores[i]=double.Parse(lineas[i]);
+			return valores;
+		}
+
+		/// <summary>
+		/// Escribe en la carpeta temporal del usuario un archivo por serie, un valor por trial guardado:
+		/// RR, RRR y los p-values de Fisher de una y de dos colas sobre la tabla de eventos y no
+		/// eventos de Old (control) y New.
+		/// </summary>
+		public void generarArchivosParaGraficos()
+		{
+			string[] cols={"RRGlobal","RRRGlobal","EventosOld","EventosNew","PacientesOld","PacientesNew","PerdidosOld","PerdidosNew"};
+			if (tipoModelo!="Taylor")
+			{
+				cols=new string[]{"Rr","Rrr","","","","","",""};
+				foreach (GrupoTratamiento grupo in sim.obtenerEstudioActual().Grupos)
+				{
+					int k=grupo.EsControl ? 0 : 1;
+					cols[2+k]="x_"+grupo.Nombre;
+					cols[4+k]="n_"+grupo.Nombre;
+					cols[6+k]="n_p_"+grupo.Nombre;
+				}
+			}
+			ArchivoTexto[] archivos=new ArchivoTexto[4];
+			for (int i=0;i<4;i++)
+				archivos[i]=new ArchivoTexto(Path.GetTempPath(),archivosGraficos[i]);
+			foreach (DataRow r in rr.Rows)
+			{
+				int a=Convert.ToInt32(r[cols[2]]),b=Convert.ToInt32(r[cols[3]]);
+				int c=Convert.ToInt32(r[cols[4]])-a-Convert.ToInt32(r[cols[6]]);
+				int d=Convert.ToInt32(r[cols[5]])-b-Convert.ToInt32(r[cols[7]]);
+				archivos[0].escribirArchivo(r[cols[0]].ToString());
+				archivos[1].escribirArchivo(r[cols[1]].ToString());
+				archivos[2].escribirArchivo(Win32.Fisher1(a,b,c,d).ToString());
+				archivos[3].escribirArchivo(Win32.Fisher2(a,b,c,d).ToString());
+			}
+			foreach (ArchivoTexto arch in archivos)
+				arch.cerrarArchivo();
+		}
 
 		/// <summary>
 		/// Assumes the form is an MDI child of FrmPrincipal; otherwise the cast fails.

@@ -38,12 +38,11 @@ namespace TrialSimulator.Interfaz
 			// 
 			// Lbl_titulo
 			// 
-			this.Lbl_titulo.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.Lbl_titulo.Font = new System.Drawing.Font("Tahoma", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.Lbl_titulo.ForeColor = System.Drawing.Color.DarkGoldenrod;
-			this.Lbl_titulo.Location = new System.Drawing.Point(0, 146);
+			this.Lbl_titulo.Location = new System.Drawing.Point(24, 146);
 			this.Lbl_titulo.Name = "Lbl_titulo";
-			this.Lbl_titulo.Size = new System.Drawing.Size(704, 40);
+			this.Lbl_titulo.Size = new System.Drawing.Size(680, 40);
 			this.Lbl_titulo.TabIndex = 0;
 			this.Lbl_titulo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
