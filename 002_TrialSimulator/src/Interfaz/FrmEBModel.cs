@@ -605,7 +605,16 @@ namespace TrialSimulator.Interfaz
 		private void lnk_sumario_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			if (estudioCalibrado())
-				new FrmEbModelSumary(estudio).ShowDialog();
+			{
+				FrmEbModelSumary sumario = new FrmEbModelSumary(estudio);
+				// Bajo Mono: el cuadro se dibuja en pixeles fijos, asi que no se escala por la fuente,
+				// y una etiqueta mas baja que su texto queda en blanco
+				sumario.AutoScale = false;
+				foreach (Control control in sumario.Controls)
+					if (control is Label && control.Height < ((Label)control).PreferredHeight)
+						control.Height = ((Label)control).PreferredHeight;
+				sumario.ShowDialog();
+			}
 		}
 
 		private void link_run_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
