@@ -158,4 +158,28 @@ namespace TrialSimulator.Tests
 			Assert.True(util.getSampleSize(0.30, 0.10, 0.05, 0.9, 0.5) < 200);
 		}
 	}
+
+	public class ChequeoTests
+	{
+		[Fact]
+		public void DatosIncorrectosSeRechazanConSuMensaje()
+		{
+			Simulador simulador = Simulador.obtenerInstancia();
+			ArrayList subgrupos = new ArrayList();
+			subgrupos.Add(simulador.creaNuevoSubgrupoTratamientoTaylor("Old", 0, 0.2, 0, 0, 0));
+			subgrupos.Add(simulador.creaNuevoSubgrupoTratamientoTaylor("New", 1, 0.1, 0, 0, 0));
+			ArrayList grupos = new ArrayList();
+			grupos.Add(simulador.crearNuevoGrupoTratamientoTaylor("Subgroup 1", 1, 0.9, 0.2, subgrupos, 450));
+			simulador.crearEstudioTaylor("", "Trial", "Outcome 1", grupos, 10, 500, "WT");
+			Assert.Equal("The included subgroups probablities sum must be 100",
+				Assert.Throws<TrialSimulator.Dominio.Exepciones.ExepcionChequeo>(() => simulador.chequearDatosEntradaWT()).ToString());
+
+			ColeccionGrupoTratamiento gruposEB = new ColeccionGrupoTratamiento();
+			gruposEB.Add(simulador.creaNuevoGrupo("Old", 0, 60, 20, 20, 0, 0, true));
+			gruposEB.Add(simulador.creaNuevoGrupo("New", 1, 60, 20, 10, 0, 0, false));
+			simulador.crearEstudio("Trial", "Outcome 1", new ArrayList(), gruposEB, 10, 500, "EB", "Logistico");
+			Assert.Equal("The probablities sum must be 100",
+				Assert.Throws<TrialSimulator.Dominio.Exepciones.ExepcionChequeo>(() => simulador.chequearDatosEntradaEB()).Message);
+		}
+	}
 }

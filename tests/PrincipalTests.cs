@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Reflection;
 using System.Windows.Forms;
 using TrialSimulator.Dominio;
@@ -37,22 +36,54 @@ namespace TrialSimulator.Tests
 			principal.Close();
 		}
 
+		private static object campo(object formulario, string nombre)
+		{
+			return formulario.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formulario);
+		}
+
+		private static void invocar(object formulario, string metodo)
+		{
+			formulario.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(formulario, new object[] { null, null });
+		}
+
 		[Fact]
-		public void BackDeLosResultadosVuelveAlModeloQueLosCorrio()
+		public void ElDisenoMantieneLosTotalesYResetLosVuelveAlInicio()
 		{
 			FrmPrincipal principal = new FrmPrincipal();
 			principal.Show();
-			Simulador simulador = Simulador.obtenerInstancia();
-			ArrayList subgrupos = new ArrayList();
-			subgrupos.Add(simulador.creaNuevoSubgrupoTratamientoTaylor("Old", 0, 0.2, 0, 0, 0));
-			subgrupos.Add(simulador.creaNuevoSubgrupoTratamientoTaylor("New", 1, 0.1, 0, 0, 0));
-			ArrayList grupos = new ArrayList();
-			grupos.Add(simulador.crearNuevoGrupoTratamientoTaylor("Subgroup 1", 1, 1, 0.2, subgrupos, 100));
-			simulador.crearEstudioTaylor("", "NoName", "Outcome 1", grupos, 10, 100, "WT");
-			principal.FormResultadoWT.DatosResultado = simulador.correrSimulacion();
-			principal.FormResultadoWT.BringToFront();
+			FrmWTModel diseno = principal.FormWTModelo;
+			((CheckBox)campo(diseno, "Chk_grupo2")).Checked = true;
+			diseno.ActiveControl = (Control)campo(diseno, "Txt_probPac1");
+			((TextBox)campo(diseno, "Txt_probPac1")).Text = "60";
+			((TextBox)campo(diseno, "Txt_probPac2")).Text = "40";
+			Assert.Equal("100", ((Label)campo(diseno, "Lbl_probPacTotal")).Text);
+			Assert.Equal("300", ((TextBox)campo(diseno, "Txt_numPac1")).Text);
+			Assert.Equal("100", ((TextBox)campo(diseno, "Txt_NewNumPac2")).Text);
 
-			typeof(FrmResultado).GetMethod("back", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(principal.FormResultadoWT, null);
+			invocar(diseno, "linkLabel2_LinkClicked");
+			Assert.False(((CheckBox)campo(diseno, "Chk_grupo2")).Checked);
+			Assert.Equal("100", ((TextBox)campo(diseno, "Txt_probPac1")).Text);
+			Assert.Equal("500", ((TextBox)campo(diseno, "Txt_numPac1")).Text);
+			principal.Close();
+		}
+
+		[Fact]
+		public void RunMuestraLosResultadosConSuConsortYBackVuelveAlDiseno()
+		{
+			FrmPrincipal principal = new FrmPrincipal();
+			principal.Show();
+			((TextBox)campo(principal.FormWTModelo, "Txt_cantSim")).Text = "50";
+			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			Assert.Same(principal.FormResultadoWT, principal.ActiveMdiChild);
+			Assert.Equal("Simulation Result", principal.FormTitulo.Titulo);
+			Assert.Equal("Fail Trials 0/50", ((Label)campo(principal.FormResultadoWT, "lbl_failTrials")).Text);
+			System.Data.DataSet datos = (System.Data.DataSet)campo(principal.FormResultadoWT, "datosFinales");
+			Assert.StartsWith("Subgroup 1", ((System.Data.DataRowView)((System.Data.DataView)campo(principal.FormResultadoWT, "vista3"))[0])["Group"].ToString());
+
+			FrmConsort consort = new FrmConsort(Simulador.obtenerInstancia().obtenerEstudioActual(), datos);
+			Assert.Equal("Randomised (n=500)", ((Label)campo(consort, "Lbl_c2_1")).Text);
+
+			invocar(principal.FormResultadoWT, "lnk_atras_LinkClicked");
 			Assert.Same(principal.FormWTModelo, principal.ActiveMdiChild);
 			Assert.Equal("Risk Subgroups", principal.FormTitulo.Titulo);
 			principal.Close();

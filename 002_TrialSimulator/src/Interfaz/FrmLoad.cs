@@ -258,6 +258,8 @@ namespace TrialSimulator.Interfaz
 			Lnk_Load.Enabled = hasRows;
 			Pic_Adelante.Enabled = hasRows;
 			Dg_Trials.Enabled = hasRows;
+			// The rebound grid starts at its first row without raising CurrentCellChanged
+			Dg_Trials_CursorChanged(this, EventArgs.Empty);
 
 		}
 

@@ -10,5 +10,13 @@ namespace TrialSimulator.Dominio.Exepciones
 		public ExepcionChequeo(string mensaje) : base(mensaje)
 		{
 		}
+
+		/// <summary>
+		/// FrmWTModel muestra la excepcion con ToString: el usuario ve solo el mensaje
+		/// </summary>
+		public override string ToString()
+		{
+			return Message;
+		}
 	}
 }
