@@ -12,7 +12,7 @@ namespace TrialSimulator.Tests
 {
 	public class PrincipalTests
 	{
-		private static void clic(FrmMenu menu, string boton)
+		internal static void clic(FrmMenu menu, string boton)
 		{
 			Control control = (Control)typeof(FrmMenu).GetField(boton, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(menu);
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
@@ -36,12 +36,12 @@ namespace TrialSimulator.Tests
 			principal.Close();
 		}
 
-		private static object campo(object formulario, string nombre)
+		internal static object campo(object formulario, string nombre)
 		{
 			return formulario.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formulario);
 		}
 
-		private static void invocar(object formulario, string metodo)
+		internal static void invocar(object formulario, string metodo)
 		{
 			formulario.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(formulario, new object[] { null, null });
 		}

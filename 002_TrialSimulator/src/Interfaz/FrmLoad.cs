@@ -358,33 +358,35 @@ namespace TrialSimulator.Interfaz
 			columnaSex.ReadOnly = true;
 			columnaSex.TextBox.Enabled = false;
 
-			DataGridBoolColumn columnaG1Used = new DataGridBoolColumn();
+			DataGridBoolColumn columnaG1Used = new ColumnaUsado();
 			columnaG1Used.MappingName = "G1Used";
 			columnaG1Used.HeaderText = "G1Used";
-			// The bool columns map 0 to unchecked; with no TrueValue set, nonzero values may not
-			// show as checked.
 			columnaG1Used.FalseValue = 0;
+			columnaG1Used.TrueValue = 1;
 			columnaG1Used.Width = 20;
 			columnaG1Used.ReadOnly =true;
 
-			DataGridBoolColumn columnaG2Used = new DataGridBoolColumn();
+			DataGridBoolColumn columnaG2Used = new ColumnaUsado();
 			columnaG2Used.MappingName = "G2Used";
 			columnaG2Used.HeaderText = "G2Used";
 			columnaG2Used.FalseValue = 0;
+			columnaG2Used.TrueValue = 1;
 			columnaG2Used.Width = 20;
 			columnaG2Used.ReadOnly =true;
 
-			DataGridBoolColumn columnaG3Used = new DataGridBoolColumn();
+			DataGridBoolColumn columnaG3Used = new ColumnaUsado();
 			columnaG3Used.MappingName = "G3Used";
 			columnaG3Used.HeaderText = "G3Used";
 			columnaG3Used.FalseValue = 0;
+			columnaG3Used.TrueValue = 1;
 			columnaG3Used.Width = 20;
 			columnaG3Used.ReadOnly =true;
 
-			DataGridBoolColumn columnaG4Used = new DataGridBoolColumn();
+			DataGridBoolColumn columnaG4Used = new ColumnaUsado();
 			columnaG4Used.MappingName = "G4Used";
 			columnaG4Used.HeaderText = "G4Used";
 			columnaG4Used.FalseValue = 0;
+			columnaG4Used.TrueValue = 1;
 			columnaG4Used.Width = 20;
 			columnaG4Used.ReadOnly =true;
 
@@ -517,6 +519,20 @@ namespace TrialSimulator.Interfaz
 				
 			catch (Exception)
 			{}
+		}
+
+		/// <summary>
+		/// Mono's DataGridBoolColumn shows checked only a Boolean true, whatever TrueValue says, and
+		/// paints the first row from its edit state: the G?Used boxes are drawn here from the value.
+		/// </summary>
+		private class ColumnaUsado : DataGridBoolColumn
+		{
+			protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
+			{
+				g.FillRectangle(backBrush, bounds);
+				Rectangle casilla = new Rectangle(bounds.X + (bounds.Width - 13) / 2, bounds.Y + (bounds.Height - 13) / 2, 13, 13);
+				ControlPaint.DrawCheckBox(g, casilla, TrueValue.Equals(PropertyDescriptor.GetValue(source.List[rowNum])) ? ButtonState.Checked : ButtonState.Normal);
+			}
 		}
 	}
 }

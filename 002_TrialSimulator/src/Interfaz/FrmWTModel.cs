@@ -1918,6 +1918,11 @@ namespace TrialSimulator.Interfaz
 
 		public void levantarTrial(System.Data.DataRow row)
 		{
+			// Under Mono the designer has no active control while FrmLoad is in front, and with none
+			// the two updaters rewrite each other's boxes without end. The row is written as if typed
+			// in the N box, where only the percent updater acts, and it takes the counts and totals
+			// from the row's shares and N once all boxes are filled.
+			ActiveControl=Txt_pacientes;
 			Txt_resulPrimario.Text = row["MainOutcome"].ToString();
 			Txt_cantSim.Text=row["NumberOfSimulations"].ToString();
 			txt_cantSimSesgo.Text=row["NumberOfSimulationsWithOutBias"].ToString();
@@ -1999,6 +2004,7 @@ namespace TrialSimulator.Interfaz
 			// form. The column must hold a boxed int or this cast throws.
 			for(int i=0;i<chksGrupo.Count;i++)			
 				activarSubgrupo(i,(int)row["G"+(i+1)+"Used"]==1);
+			actualizarTotalesPercent();
 
 			((FrmPrincipal)MdiParent).FormMenu.Btn_newTrial.Activo=true;
 			((FrmPrincipal)MdiParent).FormMenu.Btn_load.Activo=false;
