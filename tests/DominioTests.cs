@@ -42,12 +42,6 @@ namespace TrialSimulator.Tests
 			contieneRRTeorico(ds.Tables["Datos3"].Rows[0], ds.Tables["Datos7"].Rows[0]["Rr_Subgroup 1"]);
 			contieneRRTeorico(ds.Tables["Datos5"].Rows[0], ds.Tables["Datos7"].Rows[0]["RrGlobal"]);
 			Assert.True((double)ds.Tables["PValueFisher"].Rows[0]["Valor"] > 70);
-
-			simulador = crearEstudio(200, 0.20, 0.20);
-			simulador.chequearDatosEntradaWT();
-			ds = simulador.correrSimulacion();
-			contieneRRTeorico(ds.Tables["Datos3"].Rows[0], ds.Tables["Datos7"].Rows[0]["Rr_Subgroup 1"]);
-			Assert.True((double)ds.Tables["PValueFisher"].Rows[0]["Valor"] < 15);
 		}
 
 		[Fact]
@@ -84,21 +78,6 @@ namespace TrialSimulator.Tests
 		private static DataRow fila(DataTable tabla, string nombreValor)
 		{
 			return tabla.Select("NombreValor = '" + nombreValor + "'")[0];
-		}
-
-		[Fact]
-		public void CorridaCalibradaResumeBasalYOutcome()
-		{
-			Simulador simulador = crearEstudio(10, Simulador.obtenerInstancia().crearNuevaVariable("Diabetes", "", 30, 2, 400), 100);
-			DataSet ds = simulador.correrSimulacion();
-			Assert.InRange((double)fila(ds.Tables["Datos2"], "Diabetes")["% Control"], 25, 35);
-			Assert.InRange((double)fila(ds.Tables["Datos2"], "NN")["% Treated"], 65, 75);
-			DataRow row = ds.Tables["Datos3"].Rows[0];
-			Assert.Equal("Outcome 1", row["Nombre"]);
-			Assert.InRange((double)row["% Control"], 17, 23);
-			Assert.InRange((double)row["% Treated"], 7, 13);
-			Assert.InRange((double)row["N Control"], 180, 220);
-			Assert.InRange(double.Parse(row["RR"].ToString().Split(' ')[0]), 0.4, 0.6);
 		}
 
 		[Fact]

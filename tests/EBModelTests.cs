@@ -36,8 +36,12 @@ namespace TrialSimulator.Tests
 			Assert.Equal(4, ds.Tables["Datos2"].Rows.Count);
 			DataRow[] factor = ds.Tables["Datos2"].Select("NombreValor = 'Factor 2'");
 			Assert.InRange((double)factor[0]["% New"], 25, 35);
+			Assert.InRange((double)ds.Tables["Datos2"].Select("NombreValor = 'NN'")[0]["% Old"], 65, 75);
 			DataRow outcome = ds.Tables["Datos3"].Rows[0];
 			Assert.Equal("Outcome 1", outcome["Nombre"]);
+			Assert.InRange((double)outcome["% Old"], 17, 23);
+			Assert.InRange((double)outcome["% New"], 7, 13);
+			Assert.InRange((double)outcome["N Old"], 225, 275);
 			// 10% contra 20%: RR 0.5, seguido de su intervalo
 			Assert.InRange(double.Parse(outcome["RR"].ToString().Split(' ')[0]), 0.4, 0.6);
 			principal.Close();
