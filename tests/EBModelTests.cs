@@ -46,5 +46,44 @@ namespace TrialSimulator.Tests
 			Assert.InRange(double.Parse(outcome["RR"].ToString().Split(' ')[0]), 0.4, 0.6);
 			principal.Close();
 		}
+
+		// Cierra el aviso que muestre clic y devuelve su texto
+		private static string avisoAlClic(FrmEBModel form, string link)
+		{
+			string aviso = null;
+			Timer cierre = new Timer();
+			cierre.Interval = 200;
+			cierre.Tick += delegate
+			{
+				foreach (Form abierto in Application.OpenForms)
+					if (abierto.Modal)
+					{
+						aviso = (string)campo(abierto, "msgbox_text");
+						abierto.Close();
+						break;
+					}
+			};
+			cierre.Start();
+			clic(form, link);
+			cierre.Stop();
+			return aviso;
+		}
+
+		[Fact]
+		public void ValoresIncorrectosMuestranElAvisoYLaPantallaSigue()
+		{
+			FrmPrincipal principal = new FrmPrincipal();
+			principal.Show();
+			FrmEBModel form = principal.FormEBModelo;
+			((TextBox)campo(form, "Txt_pacientes")).Text = "";
+			Assert.StartsWith("Alguno de los valores ingresados es incorrecto", avisoAlClic(form, "lnk_calibrar"));
+			Assert.Equal("P0", ((Label)campo(form, "lbl_p0")).Text);
+
+			((TextBox)campo(form, "Txt_pacientes")).Text = "500";
+			((TextBox)campo(form, "Txt_grupo2")).Text = "Old";
+			Assert.StartsWith("Alguno de los valores ingresados es incorrecto", avisoAlClic(form, "link_run"));
+			Assert.NotSame(principal.FormResultadoEB, principal.ActiveMdiChild);
+			principal.Close();
+		}
 	}
 }

@@ -569,6 +569,10 @@ namespace TrialSimulator.Interfaz
 			{
 				MessageBox.Show(this, chq.Message, "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, "Alguno de los valores ingresados es incorrecto " + ex.Message, "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 		/// <summary>
@@ -619,11 +623,18 @@ namespace TrialSimulator.Interfaz
 
 		private void link_run_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			if (estudioCalibrado())
+			try
 			{
-				Cursor.Current = Cursors.WaitCursor;
-				resultado = simulador.correrSimulacion();
-				mostrarResultados();
+				if (estudioCalibrado())
+				{
+					Cursor.Current = Cursors.WaitCursor;
+					resultado = simulador.correrSimulacion();
+					mostrarResultados();
+				}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, "Alguno de los valores ingresados es incorrecto " + ex.Message, "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 		#endregion
