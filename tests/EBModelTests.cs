@@ -42,8 +42,10 @@ namespace TrialSimulator.Tests
 			Assert.InRange((double)outcome["% Old"], 17, 23);
 			Assert.InRange((double)outcome["% New"], 7, 13);
 			Assert.InRange((double)outcome["N Old"], 225, 275);
-			// 10% contra 20%: RR 0.5, seguido de su intervalo
-			Assert.InRange(double.Parse(outcome["RR"].ToString().Split(' ')[0]), 0.4, 0.6);
+			// 10% contra 20%: RR 0.5, seguido de su intervalo, y RRR (1 - RR) * 100
+			double rr = double.Parse(outcome["RR"].ToString().Split(' ')[0]);
+			Assert.InRange(rr, 0.4, 0.6);
+			Assert.InRange(double.Parse(outcome["RRR"].ToString().Split(' ')[0]), (1 - rr) * 100 - 1, (1 - rr) * 100 + 1);
 			principal.Close();
 		}
 

@@ -88,5 +88,26 @@ namespace TrialSimulator.Tests
 			Assert.Equal("Risk Subgroups", principal.FormTitulo.Titulo);
 			principal.Close();
 		}
+
+		[Fact]
+		public void ForwardTrasElOtroModeloMuestraLosResultadosDeSubgruposYBackVuelveASuDiseno()
+		{
+			FrmPrincipal principal = new FrmPrincipal();
+			principal.Show();
+			((TextBox)campo(principal.FormWTModelo, "Txt_cantSim")).Text = "50";
+			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			clic(principal.FormMenu, "Btn_ebModel");
+			invocar(principal.FormEBModelo, "lnk_calibrar_LinkClicked");
+			clic(principal.FormMenu, "Btn_newTrial");
+			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked_1");
+			Assert.Same(principal.FormResultadoWT, principal.ActiveMdiChild);
+			System.Data.DataSet datos = (System.Data.DataSet)campo(principal.FormResultadoWT, "datosFinales");
+			Assert.Equal(datos.Tables["Datos1"].Rows[0]["RRGlobal"].ToString(), System.IO.File.ReadAllLines(System.IO.Path.GetTempPath() + "RR.txt")[0]);
+
+			invocar(principal.FormResultadoWT, "lnk_atras_LinkClicked");
+			Assert.Same(principal.FormWTModelo, principal.ActiveMdiChild);
+			Assert.Equal("Risk Subgroups", principal.FormTitulo.Titulo);
+			principal.Close();
+		}
 	}
 }

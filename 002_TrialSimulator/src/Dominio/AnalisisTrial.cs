@@ -241,7 +241,7 @@ namespace TrialSimulator.Dominio
                             double outGroup = evento / (pac - pacPerd) * 100;
                             double rr = outGroup / outControl;
                             ((ColeccionVariablesAnailisis)((ArrayList)this.trials[sim])[j]).RR = outGroup / outControl;
-                            ((ColeccionVariablesAnailisis)((ArrayList)this.trials[sim])[j]).RRR = (outGroup / outControl) - 1;
+                            ((ColeccionVariablesAnailisis)((ArrayList)this.trials[sim])[j]).RRR = (1 - rr) * 100;
                         }
                     }
                 }

@@ -27,7 +27,7 @@ namespace TrialSimulator.Interfaz
 
 		private System.Windows.Forms.Label lbl_failTrials;
 		private int simExistosas;
-		private string tipoModelo;
+		private Estudio estudio;
 		private System.Windows.Forms.PictureBox pic_atras;
 		private System.Windows.Forms.LinkLabel lnk_atras;
 		private System.Windows.Forms.ComboBox cmb_graficos;
@@ -230,9 +230,12 @@ namespace TrialSimulator.Interfaz
 		{
 			set
 			{
+				// Back, los graficos y el CONSORT siguen al estudio que corrio estos resultados. Se lo
+				// toma al llegar datos nuevos: Forward vuelve a entregar los mismos cuando el Simulador
+				// ya puede tener el estudio del otro modelo
+				if (value!=datosFinales)
+					estudio=sim.obtenerEstudioActual();
 				datosFinales=value;
-				// Back vuelve al formulario del modelo que corrio estos resultados
-				tipoModelo=sim.obtenerEstudioActual().Modelo.TipoModelo;
 				// Datos1, Datos2 and Datos3 must all exist; a missing Datos1 throws here, since
 				// Rows is read on a null table.
 				rr=datosFinales.Tables["Datos1"];
@@ -255,6 +258,9 @@ namespace TrialSimulator.Interfaz
 			// La lista va de a pares, RR y RRR: Hist, Dot Plot, Fisher 1 y Fisher 2
 			string archivo=Path.GetTempPath()+archivosGraficos[graf%2];
 			double[] valores=leerArchivoParaGrafico(archivo);
+			// Sin trials guardados (todos fallaron) no hay nada que dibujar
+			if (valores.Length==0)
+				return;
 			double min=valores.Min(),max=valores.Max();
 			if (max==min)
 				max=min+1;
@@ -327,10 +333,10 @@ namespace TrialSimulator.Interfaz
 		public void generarArchivosParaGraficos()
 		{
 			string[] cols={"RRGlobal","RRRGlobal","EventosOld","EventosNew","PacientesOld","PacientesNew","PerdidosOld","PerdidosNew"};
-			if (tipoModelo!="Taylor")
+			if (estudio.Modelo.TipoModelo!="Taylor")
 			{
 				cols=new string[]{"Rr","Rrr","","","","","",""};
-				foreach (GrupoTratamiento grupo in sim.obtenerEstudioActual().Grupos)
+				foreach (GrupoTratamiento grupo in estudio.Grupos)
 				{
 					int k=grupo.EsControl ? 0 : 1;
 					cols[2+k]="x_"+grupo.Nombre;
@@ -360,7 +366,7 @@ namespace TrialSimulator.Interfaz
 		/// </summary>
 		private void back()
 		{
-			if (tipoModelo == "Taylor")
+			if (estudio.Modelo.TipoModelo == "Taylor")
 			{
 				((FrmPrincipal)MdiParent).FormWTModelo.BringToFront();
 				((FrmPrincipal)MdiParent).FormTitulo.Titulo="Risk Subgroups";
@@ -397,7 +403,7 @@ namespace TrialSimulator.Interfaz
 		private void linkLabel2_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			// The dialog gets the full data set, including rows filtered out of the baseline grid.
-			FrmConsort frmC=new FrmConsort(sim.obtenerEstudioActual(),datosFinales);
+			FrmConsort frmC=new FrmConsort(estudio,datosFinales);
 			frmC.ShowDialog();
 		}
 
