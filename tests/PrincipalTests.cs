@@ -86,6 +86,10 @@ namespace TrialSimulator.Tests
 			invocar(principal.FormResultadoWT, "lnk_atras_LinkClicked");
 			Assert.Same(principal.FormWTModelo, principal.ActiveMdiChild);
 			Assert.Equal("Risk Subgroups", principal.FormTitulo.Titulo);
+
+			// Una segunda corrida muestra sus propios resultados
+			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			Assert.Same(campo(principal.FormResultadoWT, "vista3"), ((DataGrid)campo(principal.FormResultadoWT, "dataGrid3")).DataSource);
 			principal.Close();
 		}
 

@@ -240,11 +240,12 @@ namespace TrialSimulator.Interfaz
 				// Rows is read on a null table.
 				rr=datosFinales.Tables["Datos1"];
 				simExistosas=rr.Rows.Count;
-				// These views are only bound to the grids in FrmResultado_Enter, so setting
-				// DatosResultado after the form is shown changes nothing until focus re-enters it.
 				vista2 = new DataView(datosFinales.Tables["Datos2"]);
 				vista3 = new DataView(datosFinales.Tables["Datos3"]);
 				vista2.RowFilter = "NombreValor <> 'NN'";
+				// Mono raises Activated on an MDI child again only after a dialog has deactivated it, so
+				// the results of a later run may never reach FrmResultado_Enter: they are bound here too.
+				FrmResultado_Enter(this, EventArgs.Empty);
 			}
 		}
 		#endregion 
