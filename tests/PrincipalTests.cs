@@ -60,10 +60,15 @@ namespace TrialSimulator.Tests
 			Assert.Equal("300", ((TextBox)campo(diseno, "Txt_numPac1")).Text);
 			Assert.Equal("100", ((TextBox)campo(diseno, "Txt_NewNumPac2")).Text);
 
+			// Un clic en Reset Data deja el link como control activo
+			diseno.ActiveControl = (Control)campo(diseno, "linkLabel2");
 			invocar(diseno, "linkLabel2_LinkClicked");
 			Assert.False(((CheckBox)campo(diseno, "Chk_grupo2")).Checked);
 			Assert.Equal("100", ((TextBox)campo(diseno, "Txt_probPac1")).Text);
 			Assert.Equal("500", ((TextBox)campo(diseno, "Txt_numPac1")).Text);
+			Assert.Equal("0", ((TextBox)campo(diseno, "Txt_numPac2")).Text);
+			Assert.Equal("250", ((TextBox)campo(diseno, "Txt_OldNumPac1")).Text);
+			Assert.Equal("250", ((TextBox)campo(diseno, "Txt_NewNumPac1")).Text);
 			principal.Close();
 		}
 

@@ -1577,8 +1577,8 @@ namespace TrialSimulator.Interfaz
 				((TextBox)txtsNewProbCross[i]).Text="0";
 				((TextBox)txtsNewProbL2FU[i]).Text="0";				
 				((TextBox)txtsNewProbNonComp[i]).Text="0";				
-				// activarSubgrupo also triggers the totals update. With ActiveControl null it
-				// recalculates on every pass.
+				// activarSubgrupo also triggers the totals update. With ActiveControl null (on
+				// Load) it recalculates on every pass.
 				activarSubgrupo(i,false);
 				
 			}
@@ -2166,8 +2166,12 @@ namespace TrialSimulator.Interfaz
 
 		private void linkLabel2_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
+			// The click leaves this link as the active control, where neither updater acts. As in
+			// levantarTrial, the defaults are written as if typed in the N box, and the percent
+			// updater takes the counts and totals from them once all are written.
+			ActiveControl=Txt_pacientes;
 			reset();
-			actualizarTotalesNumber();
+			actualizarTotalesPercent();
 		}
 
 		private void Txt_subgrupoOld_TextChanged(object sender, System.EventArgs e)
