@@ -156,7 +156,7 @@ namespace org.clap.smd.graficos.controles
 		private string              mensaje_Hora                               =
 			"Ingrese sólo números y los dos puntos como separador en el formato hh:mm";
 		private string              validos_FechaHora                          =
-			"0123456789/:";
+			"0123456789/: ";
 		private string              mensaje_FechaHora                          =
 			"Ingrese sólo números, espacio, dos puntos o barra";
 
@@ -371,6 +371,11 @@ namespace org.clap.smd.graficos.controles
 			 this.validos_Decimal;
 
 			
+			// Only one decimal point is allowed in the number.
+			if  (caracter                    ==       separador_decimales &&
+				  this.Text.IndexOf          (separador_decimales)  != -1)
+				return                       mensaje_Decimal;
+
 			if  (validos.IndexOf                       (caracter)    >=     0)
 				return                                                      "";
 			else
@@ -785,6 +790,10 @@ namespace org.clap.smd.graficos.controles
 					this.CambiarDeControl                                                     (true);
 				}
 			}
+			// CTRL + V se pega una sola vez, en KeyPress. Mono pegaria tambien al bajar la tecla.
+			else if  (e.KeyData            ==
+					 (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V))
+				e.Handled                   =            true;
 		}
 
 		private void TextBoxMejorado_KeyPress(object          sender,
@@ -807,12 +816,16 @@ namespace org.clap.smd.graficos.controles
 						 textboxmejorado.SelectionLength >                                                0)
 					textboxmejorado.Copy();
 
-			// Si se presiona CTLR + V, se pega el contenido del clipboard.
+			// Si se presiona CTLR + V, se pega el contenido del clipboard. La tecla queda
+			// procesada para que el control no vuelva a pegarlo.
 			else if  (e.KeyChar.ToString().CompareTo
 				 ("\x16") == 0 &&
 						 Clipboard.GetDataObject().GetDataPresent                                                 (
 						 System.Windows.Forms.DataFormats.Text))
+			{
 					textboxmejorado.Paste();
+					e.Handled                                =                                                  true;
+			}
 
 			// En el caso de presionar ENTER, no registra esa pulsacion.
 			else if  (character.Equals("\r"))
