@@ -111,6 +111,21 @@ namespace TrialSimulator.Tests
 		}
 
 		[Fact]
+		public void DosGruposTratadosCorrenLaSimulacion()
+		{
+			Simulador simulador = Simulador.obtenerInstancia();
+			ColeccionGrupoTratamiento grupos = new ColeccionGrupoTratamiento();
+			grupos.Add(simulador.creaNuevoGrupo("Control", 0, 40, 20, 20, 0, 0, true));
+			grupos.Add(simulador.creaNuevoGrupo("Treated", 1, 30, 20, 10, 0, 0, false));
+			grupos.Add(simulador.creaNuevoGrupo("Other", 2, 30, 20, 15, 0, 0, false));
+			ArrayList variables = new ArrayList();
+			variables.Add(simulador.crearNuevaVariable("Diabetes", "", 30, 2, 400));
+			simulador.crearEstudio("Trial", "Outcome 1", variables, grupos, 10, 400, "EB", "Logistico");
+			Assert.True(simulador.correrCalibracion());
+			Assert.Equal(10, simulador.correrSimulacion().Tables["Datos1"].Rows.Count);
+		}
+
+		[Fact]
 		public void CadaTrialSorteaSusPacientes()
 		{
 			Simulador simulador = crearEstudio(10, Simulador.obtenerInstancia().crearNuevaVariable("Diabetes", "", 30, 2, 400), 10);
@@ -132,8 +147,8 @@ namespace TrialSimulator.Tests
 		public void TamanoMuestralDependeDeLoPedido()
 		{
 			Utilitario util = new Utilitario();
-			// 20% against 10%, one-sided alpha 0.05 and power 0.9: 433 in all, truncated to 432.
-			Assert.Equal(432, util.getSampleSize(0.20, 0.10, 0.05, 0.9, 0.5));
+			// 20% against 10%, one-sided alpha 0.05 and power 0.9: 432.996 in all, rounded up to 433.
+			Assert.Equal(433, util.getSampleSize(0.20, 0.10, 0.05, 0.9, 0.5));
 			Assert.True(util.getSampleSize(0.30, 0.10, 0.05, 0.9, 0.5) < 200);
 		}
 	}

@@ -629,10 +629,12 @@ namespace TrialSimulator.Dominio
                 if (!((GrupoTratamiento)estudio.Grupos[j]).EsControl)
             {
                 nombreGrupo = ((GrupoTratamiento)estudio.Grupos[j]).Nombre;
-                // Adding "Rr" and "Rrr" once per non-control group gives a duplicate name error if
-                // there are two or more such groups.
-                dtDatos1.Columns.Add(new DataColumn("Rr", typeof(String)));
-                dtDatos1.Columns.Add(new DataColumn("Rrr", typeof(String)));
+                // "Rr" and "Rrr" are added once, whatever the number of non-control groups.
+                if (!dtDatos1.Columns.Contains("Rr"))
+                {
+                    dtDatos1.Columns.Add(new DataColumn("Rr", typeof(String)));
+                    dtDatos1.Columns.Add(new DataColumn("Rrr", typeof(String)));
+                }
             }
             for (int j = 0; j < estudio.Grupos.Count; j++)
             {

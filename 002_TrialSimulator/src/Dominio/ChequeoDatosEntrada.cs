@@ -130,8 +130,8 @@ namespace TrialSimulator.Dominio
                     varSubGruCross = g.Nombre;
             }
 
-            // Only a sum above 1 is rejected; a sum below 1 passes.
-            if (sumaProbGru > 1)
+            // As in chequeoWT, the sum rounded to 3 places must be 1.
+            if (Math.Round(sumaProbGru,3) != 1)
                 throw new ExepcionChequeo("The probablities sum must be 100");
 
             if (varGruEst != "")

@@ -32,8 +32,8 @@ namespace TrialSimulator.Dominio
      zN = zN * zN;
       n_out[0] = propCtr * zN;
       n_out[1] = probIntN * zN;
-            // The cast truncates the total rather than rounding it up.
-            int a = (int) ( propCtr*zN+probIntN*zN);
+            // The total is rounded up, so the trial reaches the requested power.
+            int a = (int) System.Math.Ceiling( propCtr*zN+probIntN*zN);
           return a;
         }
     }

@@ -71,7 +71,7 @@ namespace TrialSimulator.Persistencia
 			{
 				if (myConnection.State==ConnectionState.Open)
 						myConnection.Close();
-				throw new Exception();
+				throw;
 			}
 
 			
@@ -84,15 +84,20 @@ namespace TrialSimulator.Persistencia
 			// WHERE placeholder.
 			string sqlUpdate="UPDATE TRIALS SET "+string.Join("=?,",columnasTrial)+"=? WHERE TrialName=?";
 
-			myConnection.Open();
-			myCommand.CommandText=sqlUpdate;
-			myCommand.Parameters.Clear();
-			agregarParametros(dr);
-			// TrialName is added last because its '?' is in the WHERE clause, after every SET
-			// placeholder.
-			myCommand.Parameters.AddWithValue("@TrialName",trialName);
-			myCommand.ExecuteNonQuery();
-			myConnection.Close();
+			// The shared connection is closed even when the update fails.
+			try{
+				myConnection.Open();
+				myCommand.CommandText=sqlUpdate;
+				myCommand.Parameters.Clear();
+				agregarParametros(dr);
+				// TrialName is added last because its '?' is in the WHERE clause, after every SET
+				// placeholder.
+				myCommand.Parameters.AddWithValue("@TrialName",trialName);
+				myCommand.ExecuteNonQuery();
+			}finally
+			{
+				myConnection.Close();
+			}
 		}
 
 		public bool existeTrial(string trialName)
@@ -120,16 +125,21 @@ namespace TrialSimulator.Persistencia
 		public string obtenerComentarios (string trialName)
 		{ string comments="";
 		  string sqlSelect="SELECT  Comments FROM TRIALS WHERE TrialName=?";
-		  myConnection.Open();
-		  myCommand.CommandText=sqlSelect;
-		  myCommand.Parameters.Clear();
-		  myCommand.Parameters.AddWithValue("@TrialName",trialName);
-		  OleDbDataReader dr=myCommand.ExecuteReader();
-		  // Only the first matching row is read. An empty string is returned when no trial
-		  // matches.
-		  if (dr.Read())
-			comments=dr["Comments"].ToString();
-		  myConnection.Close();
+		  try{
+			myConnection.Open();
+			myCommand.CommandText=sqlSelect;
+			myCommand.Parameters.Clear();
+			myCommand.Parameters.AddWithValue("@TrialName",trialName);
+			OleDbDataReader dr=myCommand.ExecuteReader();
+			// Only the first matching row is read. An empty string is returned when no trial
+			// matches.
+			if (dr.Read())
+				comments=dr["Comments"].ToString();
+		  }finally
+		  {
+			// Closing the connection also closes the reader, even when the read fails.
+			myConnection.Close();
+		  }
 		  return comments;
 		}
 
@@ -137,12 +147,17 @@ namespace TrialSimulator.Persistencia
 		public void borrarTrialWT (string trialName)
 		{
 			string sqlDelete="DELETE FROM TRIALS WHERE TrialName=?";
-			myConnection.Open();
-			myCommand.CommandText=sqlDelete;
-			myCommand.Parameters.Clear();
-			myCommand.Parameters.AddWithValue("@TrialName",trialName);
-			myCommand.ExecuteNonQuery();
-			myConnection.Close();
+			// The shared connection is closed even when the delete fails.
+			try{
+				myConnection.Open();
+				myCommand.CommandText=sqlDelete;
+				myCommand.Parameters.Clear();
+				myCommand.Parameters.AddWithValue("@TrialName",trialName);
+				myCommand.ExecuteNonQuery();
+			}finally
+			{
+				myConnection.Close();
+			}
 		
 		}
 
