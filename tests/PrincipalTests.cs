@@ -77,16 +77,31 @@ namespace TrialSimulator.Tests
 		{
 			FrmPrincipal principal = new FrmPrincipal();
 			principal.Show();
-			((TextBox)campo(principal.FormWTModelo, "Txt_cantSim")).Text = "50";
+			((TextBox)campo(principal.FormWTModelo, "Txt_cantSim")).Text = "1000";
+			// Mientras corre, la ventana atiende sus mensajes y no toma otra entrada
+			bool atendioDuranteLaCorrida = false;
+			Timer reloj = new Timer();
+			reloj.Interval = 10;
+			reloj.Tick += delegate { atendioDuranteLaCorrida |= !principal.Enabled; };
+			reloj.Start();
 			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			reloj.Stop();
+			Assert.True(atendioDuranteLaCorrida);
+			Assert.True(principal.Enabled);
 			Assert.Same(principal.FormResultadoWT, principal.ActiveMdiChild);
 			Assert.Equal("Simulation Result", principal.FormTitulo.Titulo);
-			Assert.Equal("Fail Trials 0/50", ((Label)campo(principal.FormResultadoWT, "lbl_failTrials")).Text);
+			Assert.Equal("Fail Trials 0/1000", ((Label)campo(principal.FormResultadoWT, "lbl_failTrials")).Text);
 			System.Data.DataSet datos = (System.Data.DataSet)campo(principal.FormResultadoWT, "datosFinales");
 			Assert.StartsWith("Subgroup 1", ((System.Data.DataRowView)((System.Data.DataView)campo(principal.FormResultadoWT, "vista3"))[0])["Group"].ToString());
 
 			FrmConsort consort = new FrmConsort(Simulador.obtenerInstancia().obtenerEstudioActual(), datos);
 			Assert.Equal("Randomised (n=500)", ((Label)campo(consort, "Lbl_c2_1")).Text);
+
+			// Armada con los datos, la pantalla los muestra tambien al tomar el foco
+			FrmResultado porDatos = new FrmResultado(datos);
+			invocar(porDatos, "FrmResultado_Enter");
+			Assert.NotNull(((DataGrid)campo(porDatos, "dataGrid2")).DataSource);
+			Assert.Equal("Fail Trials 0/1000", ((Label)campo(porDatos, "lbl_failTrials")).Text);
 
 			invocar(principal.FormResultadoWT, "lnk_atras_LinkClicked");
 			Assert.Same(principal.FormWTModelo, principal.ActiveMdiChild);

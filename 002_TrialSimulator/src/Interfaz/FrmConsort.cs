@@ -452,6 +452,10 @@ namespace TrialSimulator.Interfaz
             grafico.DrawString("Allocation", lblFont, brushText, -(Pnl_d1.Top + (Pnl_d1.Height / 2)) - (grafico.MeasureString("Allocation", lblFont).Width / 2), 10);
             grafico.DrawString("Follow up", lblFont, brushText, -(Pnl_e1.Top + (Pnl_e1.Height / 2)) - (grafico.MeasureString("Follow up", lblFont).Width / 2), 10);
             grafico.DrawString("Analysis", lblFont, brushText, -(Pnl_f1.Top + (Pnl_f1.Height / 2)) - (grafico.MeasureString("Analysis", lblFont).Width / 2), 10);
+            linea.Dispose();
+            lblFont.Dispose();
+            brushText.Dispose();
+            grafico.Dispose();
 
         }
 
@@ -484,18 +488,17 @@ namespace TrialSimulator.Interfaz
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // Each cell must parse as an Int16 (-32768..32767). A non-numeric or
-                    // out-of-range value throws a FormatException or OverflowException and stops
-                    // the form from building.
-                    n1 += Int16.Parse(dr["n_" + grupo1].ToString());
-                    np1 += Int16.Parse(dr["n_p_" + grupo1].ToString());
-                    nc1 += Int16.Parse(dr["n_c_" + grupo1].ToString());
+                    // Each cell must parse as an Int32, as its int column. A non-numeric value
+                    // throws a FormatException and stops the form from building.
+                    n1 += Int32.Parse(dr["n_" + grupo1].ToString());
+                    np1 += Int32.Parse(dr["n_p_" + grupo1].ToString());
+                    nc1 += Int32.Parse(dr["n_c_" + grupo1].ToString());
                     // This model has no n_nc columns, so ncp stays 0. n_nc1 and n_nc2 also stay 0,
                     // which makes anadridos equal to n.
                     ncp1 += 0;
-                    n2 += Int16.Parse(dr["n_" + grupo2].ToString());
-                    np2 += Int16.Parse(dr["n_p_" + grupo2].ToString());
-                    nc2 += Int16.Parse(dr["n_c_" + grupo2].ToString());
+                    n2 += Int32.Parse(dr["n_" + grupo2].ToString());
+                    np2 += Int32.Parse(dr["n_p_" + grupo2].ToString());
+                    nc2 += Int32.Parse(dr["n_c_" + grupo2].ToString());
                     ncp2 += 0;
                 }
             }
@@ -512,16 +515,16 @@ namespace TrialSimulator.Interfaz
                     {
                         DataRow dr = dt.Rows[iRow];
                         String grupo = ((GrupoTratamientoTaylor)est.Modelo.Grupos[iGrp]).Nombre;
-                        n1 += Int16.Parse(dr["n_" + grupo + "_" + grupo1].ToString());
-                        np1 += Int16.Parse(dr["n_p_" + grupo + "_" + grupo1].ToString());
-                        nc1 += Int16.Parse(dr["n_c_" + grupo + "_" + grupo1].ToString());
-                        ncp1 += Int16.Parse(dr["n_nc_" + grupo + "_" + grupo1].ToString());
-                        n_nc1 += Int16.Parse(dr["n_cnc_" + grupo + "_" + grupo1].ToString());
-                        n2 += Int16.Parse(dr["n_" + grupo + "_" + grupo2].ToString());
-                        np2 += Int16.Parse(dr["n_p_" + grupo + "_" + grupo2].ToString());
-                        nc2 += Int16.Parse(dr["n_c_" + grupo + "_" + grupo2].ToString());
-                        ncp2 += Int16.Parse(dr["n_nc_" + grupo + "_" + grupo2].ToString());
-                        n_nc2 += Int16.Parse(dr["n_cnc_" + grupo + "_" + grupo2].ToString());
+                        n1 += Int32.Parse(dr["n_" + grupo + "_" + grupo1].ToString());
+                        np1 += Int32.Parse(dr["n_p_" + grupo + "_" + grupo1].ToString());
+                        nc1 += Int32.Parse(dr["n_c_" + grupo + "_" + grupo1].ToString());
+                        ncp1 += Int32.Parse(dr["n_nc_" + grupo + "_" + grupo1].ToString());
+                        n_nc1 += Int32.Parse(dr["n_cnc_" + grupo + "_" + grupo1].ToString());
+                        n2 += Int32.Parse(dr["n_" + grupo + "_" + grupo2].ToString());
+                        np2 += Int32.Parse(dr["n_p_" + grupo + "_" + grupo2].ToString());
+                        nc2 += Int32.Parse(dr["n_c_" + grupo + "_" + grupo2].ToString());
+                        ncp2 += Int32.Parse(dr["n_nc_" + grupo + "_" + grupo2].ToString());
+                        n_nc2 += Int32.Parse(dr["n_cnc_" + grupo + "_" + grupo2].ToString());
                     }
                 }
                 // The arm names shown on the chart are swapped in only after the loop. Inside the

@@ -926,6 +926,10 @@ namespace TrialSimulator.Interfaz
 			// The line coordinates are fixed to the designer positions of the labels and boxes, so
 			// moving a control or resizing the form means changing these numbers too.
 			grafico.DrawRectangle(lapiz, 10, 15, 435, 305);
+			lapiz.Dispose();
+			fuente.Dispose();
+			brocha.Dispose();
+			grafico.Dispose();
 		}
 
 		private void cargarTextos(Estudio est)

@@ -265,10 +265,10 @@ namespace TrialSimulator.Interfaz
 
 		private void levantarTrial()
 		{
-			// CurrentRowIndex indexes the bound table directly, so this assumes the grid is
-			// unsorted; with sorting the grid row and the table row can differ.
+			// CurrentRowIndex indexes the rows as the grid shows them, sorted or not: the table's
+			// default view, not the table itself.
 			string TrialName = Dg_Trials[Dg_Trials.CurrentRowIndex,0].ToString();
-			DataRow row = ((DataTable)Dg_Trials.DataSource).Rows[Dg_Trials.CurrentRowIndex];
+			DataRow row = ((DataTable)Dg_Trials.DataSource).DefaultView[Dg_Trials.CurrentRowIndex].Row;
 			// Only valid when this form is shown as an MDI child of FrmPrincipal; otherwise the
 			// cast fails.
 			FrmPrincipal principal = (FrmPrincipal) this.MdiParent;
@@ -423,7 +423,7 @@ namespace TrialSimulator.Interfaz
 				// Copy detaches the export from the grid's table, so deleting rows below leaves
 				// the displayed list untouched; the new DataTable made above is discarded.
 				dataTable = ((DataTable)Dg_Trials.DataSource).Copy();
-				DataRow row = dataTable.Rows[Dg_Trials.CurrentRowIndex];
+				DataRow row = ((DataTable)Dg_Trials.DataSource).DefaultView[Dg_Trials.CurrentRowIndex].Row;
 				// Delete only marks rows, so enumerating while deleting does not throw; WriteXml
 				// skips deleted rows and leaves just the selected trial.
 				foreach(DataRow aRow in dataTable.Rows)
@@ -513,7 +513,7 @@ namespace TrialSimulator.Interfaz
 			{
 				// Errors here are swallowed because the event can fire while there is no data
 				// source or current row.
-				DataRow row = ((DataTable)Dg_Trials.DataSource).Rows[Dg_Trials.CurrentRowIndex];
+				DataRow row = ((DataTable)Dg_Trials.DataSource).DefaultView[Dg_Trials.CurrentRowIndex].Row;
 				richTextBox_Comments.Text = row["Comments"].ToString(); 
 			}
 				

@@ -49,14 +49,15 @@ namespace TrialSimulator.Interfaz
 			{
 				InitializeComponent();
 				rr=ds.Tables["Datos1"];
-				// This local view shadows the vista2 field, so the field stays null and a later
-				// Enter event rebinds dataGrid2 to null unless DatosResultado was set.
-				DataView vista2 = new DataView(ds.Tables["Datos2"]);
+				simExistosas=rr.Rows.Count;
+				// The views are kept in their fields, which a later Enter event binds again.
+				vista2 = new DataView(ds.Tables["Datos2"]);
 				// Rows whose NombreValor is 'NN' are hidden from the baseline grid; the same
 				// filter is repeated in DatosResultado and both must stay in step.
 				vista2.RowFilter = "NombreValor <> 'NN'";
 				dataGrid2.DataSource=vista2;
-				dataGrid3.DataSource=ds.Tables["Datos3"];
+				vista3 = new DataView(ds.Tables["Datos3"]);
+				dataGrid3.DataSource=vista3;
 				sim=Simulador.obtenerInstancia();
 
 			}
@@ -406,6 +407,7 @@ namespace TrialSimulator.Interfaz
 			// The dialog gets the full data set, including rows filtered out of the baseline grid.
 			FrmConsort frmC=new FrmConsort(estudio,datosFinales);
 			frmC.ShowDialog();
+			frmC.Dispose();
 		}
 
 		/// <summary>

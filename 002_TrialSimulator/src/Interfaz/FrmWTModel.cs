@@ -1568,6 +1568,7 @@ namespace TrialSimulator.Interfaz
 				((CheckBox)chksGrupo[i]).Checked=false;
 				((TextBox)txtsGrupos[i]).Text="Subgroup "+(i+1);
 				((TextBox)txtsProbPac[i]).Text="0";				
+				((TextBox)txtsNumPac[i]).Text="0";
 				((TextBox)txtsProbCnt[i]).Text="0";
 				((TextBox)txtsOldProbOut[i]).Text="0";
 				((TextBox)txtsOldProbCross[i]).Text="0";
@@ -1848,12 +1849,14 @@ namespace TrialSimulator.Interfaz
 					cantPac=pac1+pac2+pac3+pac4;
 
 					
-					// With all counts at zero, cantPac is 0 and these divisions give NaN rather
-					// than throwing. NaN is then written into the percentage boxes.
-					total1=System.Math.Round(pac1/cantPac*100,1);
-					total2=System.Math.Round(pac2/cantPac*100,1);					
-					total3=System.Math.Round(pac3/cantPac*100,1);
-					total4=System.Math.Round(pac4/cantPac*100,1);
+					// With all counts at zero the shares stay 0.
+					if (cantPac!=0)
+					{
+						total1=System.Math.Round(pac1/cantPac*100,1);
+						total2=System.Math.Round(pac2/cantPac*100,1);
+						total3=System.Math.Round(pac3/cantPac*100,1);
+						total4=System.Math.Round(pac4/cantPac*100,1);
+					}
 
 					suma=total1+total2+total3+total4;
 					// When rounding leaves the shares summing to just under or just over 100,
@@ -2116,12 +2119,15 @@ namespace TrialSimulator.Interfaz
 					progBarWT.Maximum=Int32.Parse(Txt_cantSim.Text);		
 					progBarWT.Minimum=0;
 					mostrarStatus(true);
-					// Busy-waits on the UI thread until the worker's simular clears timer. Each
-					// pass sleeps 250 ms and then forces Refresh on the status controls, because
-					// the message loop is not pumping while this handler runs.
+					// Waits on the UI thread until the worker's simular clears timer. Each pass
+					// sleeps 250 ms, then lets the window handle its messages and refreshes the
+					// status controls. The main window takes no input meanwhile, so nothing else
+					// reaches the simulator while it runs.
+					MdiParent.Enabled=false;
 					while(timer)
 					{			
 						Thread.Sleep(250);
+						Application.DoEvents();
 						if (simulador!=null)
 						{
 							TimeSpan time = DateTime.Now- inicio;
@@ -2143,6 +2149,7 @@ namespace TrialSimulator.Interfaz
 							lbl_estimado.Text="Calculating time...";
 						lbl_estimado.Refresh();
 					}						
+					MdiParent.Enabled=true;
 					
 					mostrarResultados();
 					
@@ -2363,6 +2370,7 @@ namespace TrialSimulator.Interfaz
 			{	
 				for (j=0;j<nSim;j++)
 				{
+					tr=0;ct=0;er1=0;er2=0;
 					for (int c=0;c<500;c++)
 					{
 						azar=rnd.NextDouble();
@@ -2380,8 +2388,7 @@ namespace TrialSimulator.Interfaz
 								er2++;
 						}
 					}
-					// Old and new ratios are cumulative, because tr, ct, er1 and er2 are never
-					// reset between runs. Zero counts give NaN or infinity.
+					// Old and new ratios of this run. Zero counts give NaN or infinity.
 					r0=er1/tr;
 					r1=er2/ct;
 					p0=r1/r0;
@@ -2389,9 +2396,9 @@ namespace TrialSimulator.Interfaz
 					bias[j]=p0;
 
 				}
-				// Takes the mean of the two middle elements of the bias array. The array is not
-				// sorted, so these are the values at those positions. nSim must be at least 2 or
-				// the index goes negative.
+				// Takes the mean of the two middle elements of the sorted bias array. nSim must be
+				// at least 2 or the index goes negative.
+				Array.Sort(bias);
 				res=(bias[nSim/2-1]+bias[nSim/2])/2;
 				lbl_rrSesgo.Text=Math.Round(res,5)+"";
 				arch.escribirArchivo2(res.ToString());
@@ -2482,25 +2489,24 @@ namespace TrialSimulator.Interfaz
 			// Stores the short date string into a DateTime column. DataTable converts it back, so
 			// the time part is lost.
 			row["Fecha"]=(DateTime.Now).ToShortDateString();
-			// Int16.Parse means simulation count, N and patient counts above 32767 throw. The
-			// short is stored into an int column.
-			row["NumberOfSimulations"]=(short)Int16.Parse(Txt_cantSim.Text);
-			row["NumberOfSimulationsWithOutBias"]=(short)Int16.Parse(txt_cantSimSesgo.Text);
-			row["NumberOfPatients"]=(short)Int16.Parse(Txt_pacientes.Text);
+			// Simulation count, N and patient counts are stored into int columns.
+			row["NumberOfSimulations"]=Int32.Parse(Txt_cantSim.Text);
+			row["NumberOfSimulationsWithOutBias"]=Int32.Parse(txt_cantSimSesgo.Text);
+			row["NumberOfPatients"]=Int32.Parse(Txt_pacientes.Text);
 			row["OldName"]=Txt_subgrupoOld.Text;
 			row["NewName"]=Txt_subgrupoNew.Text;
 			row["Comments"]=comments;
 			row["G1Used"]=(Chk_grupo1.Checked)?1:0;
 			row["G1Name"]=Txt_subgrupo1.Text;
 			row["G1PercentPatients"]=Double.Parse(Txt_probPac1.Text);
-			row["G1NumberPatients"]=(short)Int16.Parse(Txt_numPac1.Text);
+			row["G1NumberPatients"]=Int32.Parse(Txt_numPac1.Text);
 			row["G1OutcomeIfUntreated"]=Double.Parse(Txt_probCnt1.Text );
-			row["G1OldNumberPatients"]=(short)Int16.Parse(Txt_OldNumPac1.Text );
+			row["G1OldNumberPatients"]=Int32.Parse(Txt_OldNumPac1.Text );
 			row["G1OldOutcome"]=Double.Parse(Txt_OldProbOut1.Text );
 			row["G1OldCrossover"]=Double.Parse(Txt_OldProbCross1.Text );
 			row["G1OldLostToFollowsUp"]=Double.Parse(Txt_OldProbL2FU1.Text );
 			row["G1OldNonCompliance"]=Double.Parse(Txt_OldProbNonComp1.Text );
-			row["G1NewNumberPatients"]=(short)Int16.Parse(Txt_NewNumPac1.Text);
+			row["G1NewNumberPatients"]=Int32.Parse(Txt_NewNumPac1.Text);
 			row["G1NewOutcome"]=Double.Parse(Txt_NewProbOut1.Text );
 			row["G1NewCrossover"]=Double.Parse(Txt_NewProbCross1.Text );
 			row["G1NewLostToFollowsUp"]=Double.Parse(Txt_NewProbL2FU1.Text );
@@ -2508,14 +2514,14 @@ namespace TrialSimulator.Interfaz
 			row["G2Used"]=(Chk_grupo2.Checked)?1:0;
 			row["G2Name"]=Txt_subgrupo2.Text;
 			row["G2PercentPatients"]=Double.Parse(Txt_probPac2.Text);
-			row["G2NumberPatients"]=(short)Int16.Parse(Txt_numPac2.Text);
+			row["G2NumberPatients"]=Int32.Parse(Txt_numPac2.Text);
 			row["G2OutcomeIfUntreated"]=Double.Parse(Txt_probCnt2.Text );
-			row["G2OldNumberPatients"]=(short)Int16.Parse(Txt_OldNumPac2.Text );
+			row["G2OldNumberPatients"]=Int32.Parse(Txt_OldNumPac2.Text );
 			row["G2OldOutcome"]=Double.Parse(Txt_OldProbOut2.Text );
 			row["G2OldCrossover"]=Double.Parse(Txt_OldProbCross2.Text );
 			row["G2OldLostToFollowsUp"]=Double.Parse(Txt_OldProbL2FU2.Text );
 			row["G2OldNonCompliance"]=Double.Parse(Txt_OldProbNonComp2.Text );
-			row["G2NewNumberPatients"]=(short)Int16.Parse(Txt_NewNumPac2.Text);
+			row["G2NewNumberPatients"]=Int32.Parse(Txt_NewNumPac2.Text);
 			row["G2NewOutcome"]=Double.Parse(Txt_NewProbOut2.Text );
 			row["G2NewCrossover"]=Double.Parse(Txt_NewProbCross2.Text );
 			row["G2NewLostToFollowsUp"]=Double.Parse(Txt_NewProbL2FU2.Text );
@@ -2524,14 +2530,14 @@ namespace TrialSimulator.Interfaz
 			row["G3Used"]=(Chk_grupo3.Checked)?1:0;
 			row["G3Name"]=Txt_subgrupo3.Text;
 			row["G3PercentPatients"]=Double.Parse(Txt_probPac3.Text);
-			row["G3NumberPatients"]=(short)Int16.Parse(Txt_numPac3.Text);
+			row["G3NumberPatients"]=Int32.Parse(Txt_numPac3.Text);
 			row["G3OutcomeIfUntreated"]=Double.Parse(Txt_probCnt3.Text );
-			row["G3OldNumberPatients"]=(short)Int16.Parse(Txt_OldNumPac3.Text );
+			row["G3OldNumberPatients"]=Int32.Parse(Txt_OldNumPac3.Text );
 			row["G3OldOutcome"]=Double.Parse(Txt_OldProbOut3.Text );
 			row["G3OldCrossover"]=Double.Parse(Txt_OldProbCross3.Text );
 			row["G3OldLostToFollowsUp"]=Double.Parse(Txt_OldProbL2FU3.Text );
 			row["G3OldNonCompliance"]=Double.Parse(Txt_OldProbNonComp3.Text );
-			row["G3NewNumberPatients"]=(short)Int16.Parse(Txt_NewNumPac3.Text);
+			row["G3NewNumberPatients"]=Int32.Parse(Txt_NewNumPac3.Text);
 			row["G3NewOutcome"]=Double.Parse(Txt_NewProbOut3.Text );
 			row["G3NewCrossover"]=Double.Parse(Txt_NewProbCross3.Text );
 			row["G3NewLostToFollowsUp"]=Double.Parse(Txt_NewProbL2FU3.Text );
@@ -2540,14 +2546,14 @@ namespace TrialSimulator.Interfaz
 			row["G4Used"]=(Chk_grupo4.Checked)?1:0;
 			row["G4Name"]=Txt_subgrupo4.Text;
 			row["G4PercentPatients"]=Double.Parse(Txt_probPac4.Text);
-			row["G4NumberPatients"]=(short)Int16.Parse(Txt_numPac4.Text);
+			row["G4NumberPatients"]=Int32.Parse(Txt_numPac4.Text);
 			row["G4OutcomeIfUntreated"]=Double.Parse(Txt_probCnt4.Text );
-			row["G4OldNumberPatients"]=(short)Int16.Parse(Txt_OldNumPac4.Text );
+			row["G4OldNumberPatients"]=Int32.Parse(Txt_OldNumPac4.Text );
 			row["G4OldOutcome"]=Double.Parse(Txt_OldProbOut4.Text );
 			row["G4OldCrossover"]=Double.Parse(Txt_OldProbCross4.Text );
 			row["G4OldLostToFollowsUp"]=Double.Parse(Txt_OldProbL2FU4.Text );
 			row["G4OldNonCompliance"]=Double.Parse(Txt_OldProbNonComp4.Text );
-			row["G4NewNumberPatients"]=(short)Int16.Parse(Txt_NewNumPac4.Text);
+			row["G4NewNumberPatients"]=Int32.Parse(Txt_NewNumPac4.Text);
 			row["G4NewOutcome"]=Double.Parse(Txt_NewProbOut4.Text );
 			row["G4NewCrossover"]=Double.Parse(Txt_NewProbCross4.Text );
 			row["G4NewLostToFollowsUp"]=Double.Parse(Txt_NewProbL2FU4.Text );
@@ -2558,6 +2564,7 @@ namespace TrialSimulator.Interfaz
 			frm.ShowDialog();
 			// Takes the name from the dialog whatever way it was closed.
 			LblTrialName.Text = frm.txtTrialName.Text;
+			frm.Dispose();
 		}
 
 		private void lnk_atras_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
