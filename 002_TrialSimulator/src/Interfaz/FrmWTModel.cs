@@ -2165,6 +2165,8 @@ namespace TrialSimulator.Interfaz
 			}
 			catch(Exception ex)
 			{
+				// The main window takes input again if the wait for the run failed.
+				MdiParent.Enabled=true;
 				MessageBox.Show(this,"Alguno de los valores ingresados es incorrecto " + ex.ToString() ,"Input Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);	
 			}			
 				
