@@ -26,7 +26,7 @@ namespace TrialSimulator.Dominio
 			// An empty id falls back to the current tick count, which is also used as the creation
 			// date.
 			if(identif == "")
-				ident = long.Parse(DateTime.Now.Ticks.ToString());
+				ident = DateTime.Now.Ticks;
 			else
 				ident = long.Parse(identif);
 			id = ident.ToString();
@@ -55,7 +55,7 @@ namespace TrialSimulator.Dominio
         {
             long ident;
             if (identif == "")
-                ident = long.Parse(DateTime.Now.Ticks.ToString());
+                ident = DateTime.Now.Ticks;
             else
                 ident = long.Parse(identif);
             id = ident.ToString();
@@ -92,7 +92,7 @@ namespace TrialSimulator.Dominio
 		{
 			// Needs a group marked as control. Its event probability is a fraction, not a
 			// percentage.
-			Calibracion calib = new Calibracion(modelo, ((GrupoTratamiento)grupos.obtenerGrupoControl()).ProbabilidadOcurrencia);
+			Calibracion calib = new Calibracion(modelo, grupos.obtenerGrupoControl().ProbabilidadOcurrencia);
 			calib.eligirP001P0();
 
 			// P0 is stored even when the calibration is invalid. The return value tells the caller
