@@ -15,25 +15,24 @@ namespace TrialSimulator.Dominio
         /// </summary>
         public int getSampleSize( double probCtr, double probInt,  double alpha,  double power,  double propCtr)
         {
-           double probIntN;
                 double propIntN, sdN, varDifN, zN, zAlpha, zBeta, diff;
       double [] n_out = new double[2];  
 
-   probIntN = 1 - propCtr;     
+   propIntN = 1 - propCtr;     
   diff = probCtr - probInt;  
   zAlpha = 1.644854;       
   zBeta = 1.281552;         
-      sdN = propCtr * probCtr + probIntN * probInt;         
-      varDifN = sdN * (1 - sdN) * (1 / propCtr + 1 / probIntN);
+      sdN = propCtr * probCtr + propIntN * probInt;         
+      varDifN = sdN * (1 - sdN) * (1 / propCtr + 1 / propIntN);
       varDifN = System.Math.Sqrt(varDifN);
-      sdN = probCtr * (1 - probCtr) / propCtr + probInt * (1 - probInt) / probIntN;
+      sdN = probCtr * (1 - probCtr) / propCtr + probInt * (1 - probInt) / propIntN;
     sdN = System.Math.Sqrt(sdN);
      zN = (zAlpha * varDifN + zBeta * sdN)/diff;
      zN = zN * zN;
       n_out[0] = propCtr * zN;
-      n_out[1] = probIntN * zN;
+      n_out[1] = propIntN * zN;
             // The total is rounded up, so the trial reaches the requested power.
-            int a = (int) System.Math.Ceiling( propCtr*zN+probIntN*zN);
+            int a = (int) System.Math.Ceiling( propCtr*zN+propIntN*zN);
           return a;
         }
     }
