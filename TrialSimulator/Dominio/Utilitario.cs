@@ -16,7 +16,6 @@ namespace TrialSimulator.Dominio
         public int getSampleSize( double probCtr, double probInt,  double alpha,  double power,  double propCtr)
         {
                 double propIntN, sdN, varDifN, zN, zAlpha, zBeta, diff;
-      double [] n_out = new double[2];  
 
    propIntN = 1 - propCtr;     
   diff = probCtr - probInt;  
@@ -29,11 +28,8 @@ namespace TrialSimulator.Dominio
     sdN = System.Math.Sqrt(sdN);
      zN = (zAlpha * varDifN + zBeta * sdN)/diff;
      zN = zN * zN;
-      n_out[0] = propCtr * zN;
-      n_out[1] = propIntN * zN;
             // The total is rounded up, so the trial reaches the requested power.
-            int a = (int) System.Math.Ceiling( propCtr*zN+propIntN*zN);
-          return a;
+          return (int) System.Math.Ceiling( propCtr*zN+propIntN*zN);
         }
     }
 }
