@@ -45,12 +45,11 @@ namespace TrialSimulator.Dominio
         /// </summary>
         public ValorDiscreto obtenerValorDiscreto(int i)
         {
-            ValorDiscreto vd = null;
             foreach (ValorDiscreto v in valores)
                 if (v.Valor == i)
                     return v;
 
-            return vd;
+            return null;
         }
         
         #endregion
