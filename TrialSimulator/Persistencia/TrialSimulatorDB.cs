@@ -22,7 +22,7 @@ namespace TrialSimulator.Persistencia
 			"G4Used", "G4Name", "G4PercentPatients", "G4NumberPatients", "G4OutcomeIfUntreated", "G4OldNumberPatients", "G4OldOutcome", "G4OldCrossover", "G4OldLostToFollowsUp", "G4OldNonCompliance", "G4NewNumberPatients", "G4NewOutcome", "G4NewCrossover", "G4NewLostToFollowsUp", "G4NewNonCompliance" };
 
 		private TrialSimulatorDB()
-		{	conString = ConfigurationSettings.AppSettings["ConnectionString"].ToString();
+		{	conString = ConfigurationSettings.AppSettings["ConnectionString"];
 			myConnection=new OleDbConnection(conString);
 			myCommand = new OleDbCommand();
 			myCommand.Connection =myConnection;
