@@ -58,7 +58,7 @@ namespace TrialSimulator.Dominio
         }
 
         /// <summary>
-        /// The setter does nothing and no code shown assigns the field, so this reads 0.
+        /// The setter does nothing and nothing assigns the field, so this reads 0.
         /// </summary>
         public double PorcentajeEventos
         {
