@@ -84,7 +84,7 @@ namespace TrialSimulator.Tests
 			reloj.Interval = 10;
 			reloj.Tick += delegate { atendioDuranteLaCorrida |= !principal.Enabled; };
 			reloj.Start();
-			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			invocar(principal.FormWTModelo, "link_run_LinkClicked");
 			reloj.Stop();
 			Assert.True(atendioDuranteLaCorrida);
 			Assert.True(principal.Enabled);
@@ -108,7 +108,7 @@ namespace TrialSimulator.Tests
 			Assert.Equal("Risk Subgroups", principal.FormTitulo.Titulo);
 
 			// Una segunda corrida muestra sus propios resultados
-			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			invocar(principal.FormWTModelo, "link_run_LinkClicked");
 			Assert.Same(campo(principal.FormResultadoWT, "vista3"), ((DataGrid)campo(principal.FormResultadoWT, "dataGrid3")).DataSource);
 			principal.Close();
 		}
@@ -119,7 +119,7 @@ namespace TrialSimulator.Tests
 			FrmPrincipal principal = new FrmPrincipal();
 			principal.Show();
 			((TextBox)campo(principal.FormWTModelo, "Txt_cantSim")).Text = "50";
-			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked");
+			invocar(principal.FormWTModelo, "link_run_LinkClicked");
 			clic(principal.FormMenu, "Btn_ebModel");
 			invocar(principal.FormEBModelo, "lnk_calibrar_LinkClicked");
 			clic(principal.FormMenu, "Btn_newTrial");

@@ -1203,7 +1203,7 @@ namespace TrialSimulator.Interfaz
 			this.link_run.TabStop = true;
 			this.link_run.Text = "Run Simulation";
 			this.link_run.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.link_run.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+			this.link_run.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.link_run_LinkClicked);
 			// 
 			// linkLabel2
 			// 
@@ -1530,7 +1530,7 @@ namespace TrialSimulator.Interfaz
 			simulador.obtenerSumario();
 			resultado=simulador.correrSimulacion();
 			// This flag is the only signal the UI loop polls. It is written from the worker thread
-			// and read by the waiting loop in linkLabel1_LinkClicked.
+			// and read by the waiting loop in link_run_LinkClicked.
 			timer=false;
 		}
 
@@ -2100,7 +2100,7 @@ namespace TrialSimulator.Interfaz
 		
 		#region Eventos
 
-		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void link_run_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 		
 			try 
