@@ -123,7 +123,7 @@ namespace TrialSimulator.Tests
 			clic(principal.FormMenu, "Btn_ebModel");
 			invocar(principal.FormEBModelo, "lnk_calibrar_LinkClicked");
 			clic(principal.FormMenu, "Btn_newTrial");
-			invocar(principal.FormWTModelo, "linkLabel1_LinkClicked_1");
+			invocar(principal.FormWTModelo, "Lnk_adelante_LinkClicked");
 			Assert.Same(principal.FormResultadoWT, principal.ActiveMdiChild);
 			System.Data.DataSet datos = (System.Data.DataSet)campo(principal.FormResultadoWT, "datosFinales");
 			Assert.Equal(datos.Tables["Datos1"].Rows[0]["RRGlobal"].ToString(), System.IO.File.ReadAllLines(System.IO.Path.GetTempPath() + "RR.txt")[0]);

@@ -1403,7 +1403,7 @@ namespace TrialSimulator.Interfaz
 			this.Lnk_adelante.TabStop = true;
 			this.Lnk_adelante.Text = "Forward";
 			this.Lnk_adelante.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			this.Lnk_adelante.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked_1);
+			this.Lnk_adelante.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Lnk_adelante_LinkClicked);
 			// 
 			// pic_adelante
 			// 
@@ -1414,7 +1414,7 @@ namespace TrialSimulator.Interfaz
 			this.pic_adelante.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.pic_adelante.TabIndex = 17;
 			this.pic_adelante.TabStop = false;
-			this.pic_adelante.Click += new System.EventHandler(this.pic_atras_Click);
+			this.pic_adelante.Click += new System.EventHandler(this.pic_adelante_Click);
 			// 
 			// linkLabel1
 			// 
@@ -1435,7 +1435,7 @@ namespace TrialSimulator.Interfaz
 			this.pic_atras.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.pic_atras.TabIndex = 20;
 			this.pic_atras.TabStop = false;
-			this.pic_atras.Click += new System.EventHandler(this.pic_atras_Click_1);
+			this.pic_atras.Click += new System.EventHandler(this.pic_atras_Click);
 			// 
 			// lnk_atras
 			// 
@@ -2341,12 +2341,12 @@ namespace TrialSimulator.Interfaz
 				Lbl_probPacTotal.ForeColor=System.Drawing.Color.Blue;
 		}
 
-		private void linkLabel1_LinkClicked_1(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void Lnk_adelante_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			adelante();
 		}
 
-		private void pic_atras_Click(object sender, System.EventArgs e)
+		private void pic_adelante_Click(object sender, System.EventArgs e)
 		{
 			adelante();
 		}
@@ -2574,7 +2574,7 @@ namespace TrialSimulator.Interfaz
 			volverAtras();
 		}
 
-		private void pic_atras_Click_1(object sender, System.EventArgs e)
+		private void pic_atras_Click(object sender, System.EventArgs e)
 		{
 			volverAtras();
 		}
