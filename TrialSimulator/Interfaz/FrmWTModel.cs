@@ -1621,7 +1621,7 @@ namespace TrialSimulator.Interfaz
 				{
 					hayCambios=true;
 					double sumaProbPac=0,osubtotal2=0,osubtotal3=0,
-							osubtotal4=0,suma=0,s1=0,n1=0,s2=0,n2=0,s3=0,n3=0,s4=0,n4=0,
+							osubtotal4=0,osubtotal1=0,s1=0,n1=0,s2=0,n2=0,s3=0,n3=0,s4=0,n4=0,
 							nn1=0,nn2=0,nn3=0,nn4=0;
 					double cantPac=0,total1=0,total2=0,total3=0,total4=0,cantOut=0;
 
@@ -1645,7 +1645,7 @@ namespace TrialSimulator.Interfaz
 						catch{}
 						try
 						{
-							suma=Double.Parse(Txt_probCnt1.Text)	;							
+							osubtotal1=Double.Parse(Txt_probCnt1.Text)	;							
 						}
 						catch{}
 					}
@@ -1714,7 +1714,7 @@ namespace TrialSimulator.Interfaz
 
 					// Overall untreated outcome rate is the share-weighted mean of the subgroup
 					// rates. Example: 60% at 20 and 40% at 10 gives 16.
-					cantOut=System.Math.Round(((s1*suma)+(s2*osubtotal2)+(s3*osubtotal3)+(s4*osubtotal4))/100,1);
+					cantOut=System.Math.Round(((s1*osubtotal1)+(s2*osubtotal2)+(s3*osubtotal3)+(s4*osubtotal4))/100,1);
 
 					Txt_numPac1.Text=total1.ToString();
 					Txt_numPac2.Text=total2.ToString();
