@@ -554,16 +554,16 @@ namespace org.clap.smd.graficos.controles
 		private string VerificarTexto(string texto,string validos,
 		 string mensaje_Error)
 		{
-			string             charactervarr;
+			string             caracter;
 			string             retorno              =
 			 "";
 
 			// Stops at the first character not in the allowed set. Empty text passes.
 			for(int i = 0; i < texto.Length && retorno == ""; i++)
 			{
-				charactervarr                        =
+				caracter                             =
 				 texto.Substring(i, 1);
-				if (validos.IndexOf(charactervarr) == -1)
+				if (validos.IndexOf(caracter) == -1)
 					retorno                          =
 					 mensaje_Error;
 			}
