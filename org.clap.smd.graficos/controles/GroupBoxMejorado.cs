@@ -209,11 +209,11 @@ namespace org.clap.smd.graficos.controles
 			int					varPosicion;
 			int					indice;
 
-			int i                                          =
+			int cantidad                                   =
 			 this.cantidadOpciones();
 			string retorno                                 =                                          "";
 			retorno                                        =
-			 retorno.PadLeft(i, '0');
+			 retorno.PadLeft(cantidad, '0');
 
 			for  (int j                                    =                                         0;
 					j                        < this.Controls.Count;
@@ -234,15 +234,15 @@ namespace org.clap.smd.graficos.controles
 							 (varPosicion + 1, varCodigo.Length - varPosicion - 1));
 							// An index greater than the number of options would fall outside the
 							// string, so it is ignored.
-							if (indice <= i)
+							if (indice <= cantidad)
 							{
 								if (radiobutton.Checked)
 									retorno = retorno.Substring(0, indice -
-									 1) + "1" + retorno.Substring(indice, i -
+									 1) + "1" + retorno.Substring(indice, cantidad -
 									 indice);
 								else
 									retorno = retorno.Substring(0, indice -
-									 1) + "0" + retorno.Substring(indice, i -
+									 1) + "0" + retorno.Substring(indice, cantidad -
 									 indice);
 							}
 						}
