@@ -882,9 +882,6 @@ namespace TrialSimulator.Interfaz
 			// Creamos 2 objetos de la clase point, que representaran los 
 			// extremos de las lineas.
 			Point punto1, punto2;
-			// The font and brush are not used by any of the drawing calls below.
-			Font fuente = new Font("Arial", 10);
-			SolidBrush brocha = new SolidBrush(Color.Black);
 
 			// Dibujamos las lineas.  
 			punto1 = new Point(145, 15);
@@ -927,8 +924,6 @@ namespace TrialSimulator.Interfaz
 			// moving a control or resizing the form means changing these numbers too.
 			grafico.DrawRectangle(lapiz, 10, 15, 435, 305);
 			lapiz.Dispose();
-			fuente.Dispose();
-			brocha.Dispose();
 			grafico.Dispose();
 		}
 
