@@ -22,7 +22,7 @@ namespace TrialSimulator.Interfaz
 
 		/// <summary>
 		/// Shows the given bitmap as is; the picture box keeps the reference and does not scale it,
-		/// so larger images rely on AutoScroll.
+		/// so a larger image is cut off at the edges of the box.
 		/// </summary>
 		public FrmGrafico(String nombreArchivo, Bitmap bp, String nombre)
 		{
