@@ -327,36 +327,36 @@ namespace TrialSimulator.Interfaz
 			columnaOutcome.TextBox.Enabled = false;
 			
 			//prepara la columna Fecha
-			DataGridTextBoxColumn columnaDescripcion = new DataGridTextBoxColumn();
-			columnaDescripcion.MappingName = "Fecha";
-			columnaDescripcion.HeaderText = "Date";
-			columnaDescripcion.Width = 70;
-			columnaDescripcion.ReadOnly = true;
-			columnaDescripcion.TextBox.Enabled = false;
+			DataGridTextBoxColumn columnaFecha = new DataGridTextBoxColumn();
+			columnaFecha.MappingName = "Fecha";
+			columnaFecha.HeaderText = "Date";
+			columnaFecha.Width = 70;
+			columnaFecha.ReadOnly = true;
+			columnaFecha.TextBox.Enabled = false;
 
 			//prepara la columna Old
-			DataGridTextBoxColumn columnaEdad = new DataGridTextBoxColumn();
-			columnaEdad.MappingName = "OldName";
-			columnaEdad.HeaderText = "Old";
-			columnaEdad.Width = 30;
-			columnaEdad.ReadOnly = true;
-			columnaEdad.TextBox.Enabled = false;
+			DataGridTextBoxColumn columnaOld = new DataGridTextBoxColumn();
+			columnaOld.MappingName = "OldName";
+			columnaOld.HeaderText = "Old";
+			columnaOld.Width = 30;
+			columnaOld.ReadOnly = true;
+			columnaOld.TextBox.Enabled = false;
 
 			//prepara la columna New
-			DataGridTextBoxColumn columnaFecNac = new DataGridTextBoxColumn();
-			columnaFecNac.MappingName = "NewName";
-			columnaFecNac.HeaderText = "New";
-			columnaFecNac.Width = 30;
-			columnaFecNac.ReadOnly = true;
-			columnaFecNac.TextBox.Enabled = false;
+			DataGridTextBoxColumn columnaNew = new DataGridTextBoxColumn();
+			columnaNew.MappingName = "NewName";
+			columnaNew.HeaderText = "New";
+			columnaNew.Width = 30;
+			columnaNew.ReadOnly = true;
+			columnaNew.TextBox.Enabled = false;
 
 			//prepara la columna Sample Size
-			DataGridTextBoxColumn columnaSex = new DataGridTextBoxColumn();
-			columnaSex.MappingName = "NumberOfPatients";
-			columnaSex.HeaderText = "Sample Size";
-			columnaSex.Width = 80;
-			columnaSex.ReadOnly = true;
-			columnaSex.TextBox.Enabled = false;
+			DataGridTextBoxColumn columnaSampleSize = new DataGridTextBoxColumn();
+			columnaSampleSize.MappingName = "NumberOfPatients";
+			columnaSampleSize.HeaderText = "Sample Size";
+			columnaSampleSize.Width = 80;
+			columnaSampleSize.ReadOnly = true;
+			columnaSampleSize.TextBox.Enabled = false;
 
 			DataGridBoolColumn columnaG1Used = new ColumnaUsado();
 			columnaG1Used.MappingName = "G1Used";
@@ -397,10 +397,10 @@ namespace TrialSimulator.Interfaz
 			DataGridColumnStyle[] columnas = new DataGridColumnStyle[10];
 			columnas[0]= columnaNombre;
 			columnas[1]= columnaOutcome;
-			columnas[2]= columnaDescripcion;
-			columnas[3]=columnaEdad;
-			columnas[4]=columnaFecNac;
-			columnas[5]=columnaSex;
+			columnas[2]= columnaFecha;
+			columnas[3]=columnaOld;
+			columnas[4]=columnaNew;
+			columnas[5]=columnaSampleSize;
 			columnas[6]=columnaG1Used;
 			columnas[7]=columnaG2Used;
 			columnas[8]=columnaG3Used;
