@@ -267,7 +267,6 @@ namespace TrialSimulator.Interfaz
 		{
 			// CurrentRowIndex indexes the rows as the grid shows them, sorted or not: the table's
 			// default view, not the table itself.
-			string TrialName = Dg_Trials[Dg_Trials.CurrentRowIndex,0].ToString();
 			DataRow row = ((DataTable)Dg_Trials.DataSource).DefaultView[Dg_Trials.CurrentRowIndex].Row;
 			// Only valid when this form is shown as an MDI child of FrmPrincipal; otherwise the
 			// cast fails.
