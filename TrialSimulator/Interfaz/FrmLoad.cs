@@ -290,7 +290,7 @@ namespace TrialSimulator.Interfaz
 		{
 			string TrialName = Dg_Trials[Dg_Trials.CurrentRowIndex,0].ToString();
 			// Cancel and No are treated the same; only Yes deletes.
-			DialogResult resp = MessageBox.Show("Do you really want to delete the trial '"+TrialName.ToString()+"'?", "Please confirm", MessageBoxButtons.YesNoCancel);
+			DialogResult resp = MessageBox.Show("Do you really want to delete the trial '"+TrialName+"'?", "Please confirm", MessageBoxButtons.YesNoCancel);
 			if (resp==DialogResult.Yes)
 			{
 				bd.borrarTrialWT(TrialName);
