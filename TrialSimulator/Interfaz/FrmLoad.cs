@@ -418,10 +418,9 @@ namespace TrialSimulator.Interfaz
 			try
 			{
 				DataSet dataSet = new DataSet("TrialSimulator");
-				DataTable dataTable = new DataTable("ExportTrial");
 				// Copy detaches the export from the grid's table, so deleting rows below leaves
-				// the displayed list untouched; the new DataTable made above is discarded.
-				dataTable = ((DataTable)Dg_Trials.DataSource).Copy();
+				// the displayed list untouched.
+				DataTable dataTable = ((DataTable)Dg_Trials.DataSource).Copy();
 				DataRow row = ((DataTable)Dg_Trials.DataSource).DefaultView[Dg_Trials.CurrentRowIndex].Row;
 				// Delete only marks rows, so enumerating while deleting does not throw; WriteXml
 				// skips deleted rows and leaves just the selected trial.
