@@ -177,7 +177,7 @@ namespace TrialSimulator.Interfaz
 			this.Dg_Trials.ReadOnly = true;
 			this.Dg_Trials.Size = new System.Drawing.Size(568, 160);
 			this.Dg_Trials.TabIndex = 1;
-			this.Dg_Trials.CurrentCellChanged += new System.EventHandler(this.Dg_Trials_CursorChanged);
+			this.Dg_Trials.CurrentCellChanged += new System.EventHandler(this.Dg_Trials_CurrentCellChanged);
 			// 
 			// saveFileDialog
 			// 
@@ -259,7 +259,7 @@ namespace TrialSimulator.Interfaz
 			Pic_Adelante.Enabled = hasRows;
 			Dg_Trials.Enabled = hasRows;
 			// The rebound grid starts at its first row without raising CurrentCellChanged
-			Dg_Trials_CursorChanged(this, EventArgs.Empty);
+			Dg_Trials_CurrentCellChanged(this, EventArgs.Empty);
 
 		}
 
@@ -505,7 +505,7 @@ namespace TrialSimulator.Interfaz
 			}
 		}
 
-		private void Dg_Trials_CursorChanged(object sender, System.EventArgs e)
+		private void Dg_Trials_CurrentCellChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
