@@ -346,8 +346,8 @@ namespace TrialSimulator.Interfaz
 					cols[6+k]="n_p_"+grupo.Nombre;
 				}
 			}
-			ArchivoTexto[] archivos=new ArchivoTexto[4];
-			for (int i=0;i<4;i++)
+			ArchivoTexto[] archivos=new ArchivoTexto[archivosGraficos.Length];
+			for (int i=0;i<archivosGraficos.Length;i++)
 				archivos[i]=new ArchivoTexto(Path.GetTempPath(),archivosGraficos[i]);
 			foreach (DataRow r in rr.Rows)
 			{
