@@ -38,7 +38,6 @@ namespace TrialSimulator.Dominio
             double s;
             int k;
             int j = estudio.Pacientes;
-            int simulacion = estudio.Simulaciones;
 
             for (k = 0; k < j; k++)
             {
@@ -77,9 +76,8 @@ namespace TrialSimulator.Dominio
                 if (paciente.Cruzado)
                     analisis.sumoUnoAPacientesCruzados(sim, paciente.Grupo);
                 int pos = (int)paciente.EventosPorGrupos[paciente.GrupoFinal];
-                bool SePerdio = paciente.SePerdioFinalmente;
 
-                analisis.sumoUnoAResultadoTrial(sim, k, SePerdio, paciente.Grupo, pos,
+                analisis.sumoUnoAResultadoTrial(sim, k, paciente.SePerdioFinalmente, paciente.Grupo, pos,
                     paciente.VariablesYaAsignadas);
             }
             // Per-trial values are computed only after every patient has been tallied.
