@@ -915,8 +915,6 @@ namespace TrialSimulator.Dominio
             double dbPValCountPerc = 0;
             double dbPValText = 0;
                         
-            double a;
-            double b;
             double c;
             double d;
             
