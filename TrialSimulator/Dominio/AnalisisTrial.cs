@@ -72,12 +72,11 @@ namespace TrialSimulator.Dominio
         }
         private void calcularResultadoTeorico()
         {
-            double probPac;
-            double probOut;
-            double cantIdealPac = 0;
-            double cantIdealOut = 0;
+            double probOutNew;
+            double probOutOld;
+            double eventosIdealOld = 0;
+            double eventosIdealNew = 0;
             double cantIdealPorGrupo;
-            double eventoIdealPorGrupo;
             double RRTemp;
             String nombreGrupo;
             DataRow row = this.resultado.Tables["Datos7"].NewRow();
@@ -87,29 +86,26 @@ namespace TrialSimulator.Dominio
                 nombreGrupo = ((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).Nombre;
                 // Subgroup 0 is treated as "Old" and subgroup 1 as "New", the same order Datos6
                 // uses. Every group must have at least two subgroups, or the index throws.
-                probOut = ((SubgrupoTratamientoTaylor)((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).Subgrupos[0]).ProbabilidadOutcome;
-                probPac = ((SubgrupoTratamientoTaylor)((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).Subgrupos[1]).ProbabilidadOutcome;
+                probOutOld = ((SubgrupoTratamientoTaylor)((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).Subgrupos[0]).ProbabilidadOutcome;
+                probOutNew = ((SubgrupoTratamientoTaylor)((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).Subgrupos[1]).ProbabilidadOutcome;
                 // ProbabilidadPacEnEstudio/0.50 doubles the group's share of patients. Example:
                 // 0.25 gives 0.5. These are weights, not patient counts.
                 cantIdealPorGrupo = ((GrupoTratamientoTaylor)estudio.Modelo.Grupos[j]).ProbabilidadPacEnEstudio/(0.50);
                 
-                eventoIdealPorGrupo = probOut * cantIdealPorGrupo;
-                // The names are crossed here. cantIdealPac sums the expected events of subgroup 0
-                // (Old), and cantIdealOut sums those of subgroup 1 (New).
-                cantIdealPac += eventoIdealPorGrupo;
-                cantIdealOut += probPac * cantIdealPorGrupo;
+                eventosIdealOld += probOutOld * cantIdealPorGrupo;
+                eventosIdealNew += probOutNew * cantIdealPorGrupo;
                 // The theoretical RR is New over Old, rounded to 2 decimals before it is stored
                 // and before the RRR is derived. Example: 0.12/0.20 = 0.60 gives RRR 40.0. If
-                // probOut is 0, the result is Infinity or NaN.
-                RRTemp = Math.Round((probPac / probOut), 2);
+                // probOutOld is 0, the result is Infinity or NaN.
+                RRTemp = Math.Round((probOutNew / probOutOld), 2);
                 row["Rr_" + nombreGrupo] = Math.Round(RRTemp,3);
                 row["Rrr_" + nombreGrupo] = Math.Round(((1 - RRTemp) * 100),1);
             }
             // Both sums are divided by the same Pacientes*0.5, so the factor cancels in RRGlobal =
-            // cantIdealOut/cantIdealPac. The global RR is New over Old, weighted by group share.
-            double outPac = cantIdealPac / (estudio.Pacientes * 0.50);
-            double outPac2 = cantIdealOut / (estudio.Pacientes * 0.50);
-            double RRGlobal = outPac2 / outPac;
+            // eventosIdealNew/eventosIdealOld. The global RR is New over Old, weighted by group share.
+            double outOld = eventosIdealOld / (estudio.Pacientes * 0.50);
+            double outNew = eventosIdealNew / (estudio.Pacientes * 0.50);
+            double RRGlobal = outNew / outOld;
             row["RrGlobal"] = Math.Round(RRGlobal,3);
             row["RrrGlobal"] = Math.Round(((1 - RRGlobal)*100),1);
             resultado.Tables["Datos7"].Rows.Add(row);
