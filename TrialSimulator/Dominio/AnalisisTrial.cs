@@ -515,7 +515,7 @@ namespace TrialSimulator.Dominio
                 DataRow row2 = resultado.Tables["Datos2"].NewRow();
                 DataRow row3 = resultado.Tables["Datos3"].NewRow();
                 row2["NombreValor"] = row3["Group"] = ((GrupoTratamientoTaylor)estudio.Modelo.Grupos[i]).Nombre;
-                double[] parte = new double[2], outcome = new double[2], pac = new double[2];
+                double[] parte = new double[cantSubgruposTrat], outcome = new double[cantSubgruposTrat], pac = new double[cantSubgruposTrat];
                 for (int s = 0; s < cantSim; s++)
                 {
                     ColeccionGrupoTratamientoTaylor trial = (ColeccionGrupoTratamientoTaylor)trials[s];
