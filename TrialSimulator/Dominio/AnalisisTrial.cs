@@ -909,7 +909,7 @@ namespace TrialSimulator.Dominio
 
             double dbPValCount = 0;
             double dbPValCountPerc = 0;
-            double dbPValText = 0;
+            double dbPVal = 0;
                         
             double c;
             double d;
@@ -940,21 +940,21 @@ namespace TrialSimulator.Dominio
                 // routine.
                 if (Math.Min(EventOld, EventNew) / (EventOld + EventNew + c + d) < 0.05 && (dbRR < 0.15 || dbRR > 6) && Math.Max(EventOld, EventNew) > 300)
                 {
-                    dbPValText = calcularPValueChiCuardado(EventOld, EventNew, c, d);                   
+                    dbPVal = calcularPValueChiCuardado(EventOld, EventNew, c, d);                   
                 }
                 else
                 {
                     // The counts are truncated to int for the native call. Fisher1 is declared but
                     // this method never calls it.
-                    dbPValText = Win32.Fisher2((int)(EventOld), (int)(EventNew), (int)(c), (int)(d));
+                    dbPVal = Win32.Fisher2((int)(EventOld), (int)(EventNew), (int)(c), (int)(d));
                 }
 
                 // This writes the p-value back into the Datos1 row through the view, filling the
                 // PValueFisher column that the Taylor table defines. The Logistico Datos1 has no
                 // such column and no RRGlobal to sort on.
-                r["PValueFisher"] = dbPValText;
+                r["PValueFisher"] = dbPVal;
 
-                if (dbPValText < porc)
+                if (dbPVal < porc)
                     dbPValCount = dbPValCount + 1;
 
                 
