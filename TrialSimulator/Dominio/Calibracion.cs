@@ -85,20 +85,18 @@ namespace TrialSimulator.Dominio
 		public double calcularPy()
 		{ //iniciamos las variables y lo llamamos a la recursiva
 			int dim;
-			double logPy, peso, devolver;
+			double logPy, peso;
 			
 			dim=0;
 			logPy=0.0;
 			peso= 1.0;
-			devolver= 0.0;
 			
 			// Invalid leaves are not reset here, so they keep adding up across every p0 that is
 			// tried.
 			pesoMedio=0.0;
 			
 			
-			devolver= recComputarPy(dim, logPy, peso);
-			return devolver;
+			return recComputarPy(dim, logPy, peso);
 		}
 		/// <summary>
 		/// Metodo que aumenta p0 en pasos de presi / 100 hasta que la probabilidad calculada
