@@ -131,8 +131,8 @@ La validez de la calibracion se verifica luego mediante invalidado. Si tiene el 
 			p = 0.1;
 			elegirP0(p);
 			
-			// Steps back two coarse steps (0.2 = 20 × 0.1/10 is not used; it is a fixed margin) so
-			// the finer pass starts below the match it must find again.
+			// Steps back by a fixed margin of 0.2, twice the 0.1 precision, so the finer pass
+			// starts below the match it must find again.
 			p0 = p0 - 0.2;
 			if(p0 < 0)
 				p0 = 0.00001;
