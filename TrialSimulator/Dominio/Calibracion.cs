@@ -5,13 +5,11 @@ namespace TrialSimulator.Dominio
 	
 	///<summary>
 	/// Clase que calcula la calibracion por si solo.
+	/// Finds the base event risk p0 so that the model's mean event probability over every
+	/// combination of variable values matches the control group rate.
 	///</summary>
 	public class Calibracion
 	{
-		/// <summary>
-		/// Finds the base event risk p0 so that the model's mean event probability over every
-		/// combination of variable values matches the control group rate.
-		/// </summary>
 		private Modelo modelo;
 		private double pesoMedio; //promedio de las densidades de los casos invalidos
 		private double probGrupoControl;//probabilidad de que el grupo control tenga el evento elegido en algun component del modelo logistico

@@ -19,13 +19,13 @@ namespace TrialSimulator.Dominio
 		private static Simulador sim = null; //patron singleton
 		
 		//variables
-		private Estudio estudio = null;
-		private	Motor mot = null;
-		private AnalisisTrial analisis = null;
 		/// <summary>
 		/// Holds a single study at a time. The methods below act on it and fail with a null
 		/// reference if none has been created.
 		/// </summary>
+		private Estudio estudio = null;
+		private	Motor mot = null;
+		private AnalisisTrial analisis = null;
 		private ChequeoDatosEntrada chequeo = new ChequeoDatosEntrada();
 		private int fallidos = 0;
 		
